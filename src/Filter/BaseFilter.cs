@@ -1,0 +1,22 @@
+#region Using Directives
+
+using System;
+using System.Drawing.Drawing2D;
+#endregion
+
+namespace LogViewer.Filter
+{
+    [Serializable]
+    public class BaseFilter
+    {
+        /// <summary>
+        /// New filters start switched on; clearing this skips the filter.
+        /// </summary>
+        public bool Enabled = true;
+
+        public BaseFilter()
+        {
+        }
+    }
+
+}
