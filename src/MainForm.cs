@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SpritButtonListView;
 using LogViewer.Log;
 using LogViewer.Filter;
 using LogViewer.DetailSearch;
@@ -364,9 +363,9 @@ namespace LogViewer
 								_currentFilterMgr = info.FilterMgr;
 								// Feed the loaded entries into the filters so their choices
 								// include the values of this log.
-								_currentFilterMgr.ModelFilter.Add(_currentLogList_Origin.LogInfoList);
-								_currentFilterMgr.EthernetAddressFilter.Add(_currentLogList_Origin.LogInfoList);
-								_currentFilterMgr.HostNameFilter.Add(_currentLogList_Origin.LogInfoList);
+								_currentFilterMgr.ModelFilter.Add(_currentLogList_Origin.LogInfoList, false);
+								_currentFilterMgr.EthernetAddressFilter.Add(_currentLogList_Origin.LogInfoList, false);
+								_currentFilterMgr.HostNameFilter.Add(_currentLogList_Origin.LogInfoList, false);
 
 								Action setCheck = () =>
 													{

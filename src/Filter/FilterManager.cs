@@ -412,6 +412,8 @@ namespace LogViewer.Filter
             if (!filter.GetSyslog_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.GetSyslog_Failed; }); }
             if (!filter.Application_Start) { ret.RemoveAll(s => { return s.EventType == EventNumber.Application_Start; }); }
             if (!filter.Application_Close) { ret.RemoveAll(s => { return s.EventType == EventNumber.Application_Close; }); }
+            if (!filter.EmailAlert_Success) { ret.RemoveAll(s => { return s.EventType == EventNumber.EmailAlert_Success; }); }
+            if (!filter.EmailAlert_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.EmailAlert_Failed; }); }
             // NotAvailable controls entries whose EventType is EventNumber.None.
             if (!filter.NotAvailable) { ret.RemoveAll(s => { return s.EventType == EventNumber.None; }); }
             // Entries of type FirmwareSyslog are always removed once this filter is active,

@@ -142,7 +142,7 @@ namespace LogViewer.FormItems
                 string text = null;
                 // An entry with event type NONE, such as the placeholder added by CreateDummyItem,
                 // shows as a row of empty cells.
-                if (info.EventType == LogEventType.NONE)
+                if (info.EventType == EventNumber.None)
                 {
                     text = "";
                 }

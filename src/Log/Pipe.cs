@@ -53,7 +53,7 @@ namespace LogViewer.Log
                 try
                 {
                     // Close message
-                    var data = new PipeRequestData(PipeDefinition.CommandId.Close, null);
+                    var data = new PipeRequestData(PipeDefinition.CommandId.Disconnect, null);
                     // The close command is sent as a bare 12-byte header with no payload.
                     pipe.Write(data.GetBytes(), 0, 12);
                     pipe.Flush();
