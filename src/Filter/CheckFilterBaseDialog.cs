@@ -157,7 +157,7 @@ namespace LogViewer.Filter
             resources.ApplyResources(this.CheckedList, "CheckedList");
             this.CheckedList.BackColor = System.Drawing.SystemColors.Control;
             this.CheckedList.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.CheckedList.CheckOnClick = true;
+            this.CheckedList.CheckOnClick = false;
             this.CheckedList.FormattingEnabled = true;
             this.CheckedList.Name = "CheckedList";
             this.CheckedList.SelectionMode = System.Windows.Forms.SelectionMode.None;
