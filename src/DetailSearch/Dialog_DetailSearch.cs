@@ -48,12 +48,13 @@ namespace LogViewer.DetailSearch
             CB_Date.Checked = _log.Checked_Date;
             CB_File.Checked = _log.Checked_File;
 
-            CB_Level.Checked = _filter.LevelFilter.Enabled;
-            CB_Timestamp.Checked = _filter.TimeStampFilter.Enabled;
-            CB_Eventtype.Checked = _filter.EventTypeFilter.Enabled;
-            CB_DeviceName.Checked = _filter.ModelFilter.Enabled;
-            CB_EthernetAddress.Checked = _filter.EthernetAddressFilter.Enabled;
-            CB_HostName.Checked = _filter.HostNameFilter.Enabled;
+            // 元の条件から読む (チェックの変更は編集中の条件すべてに書き込まれるため)
+            CB_Level.Checked = log.InnerFilter.LevelFilter.Enabled;
+            CB_Timestamp.Checked = log.InnerFilter.TimeStampFilter.Enabled;
+            CB_Eventtype.Checked = log.InnerFilter.EventTypeFilter.Enabled;
+            CB_DeviceName.Checked = log.InnerFilter.ModelFilter.Enabled;
+            CB_EthernetAddress.Checked = log.InnerFilter.EthernetAddressFilter.Enabled;
+            CB_HostName.Checked = log.InnerFilter.HostNameFilter.Enabled;
             Set_Status();
         }
 

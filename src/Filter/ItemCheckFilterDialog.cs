@@ -32,13 +32,14 @@ namespace LogViewer.Filter
 
         /// <summary>
         /// ログに現れる値を一覧にする。チェックされた値がフィルタの値リストに入る
-        /// (ログにない値はフィルタの今の状態のまま)
+        /// (ログにない値はフィルタの今の状態のまま)。未設定の値は一覧と同じく空欄で表示する
         /// </summary>
         protected void Add_ValueItems(List<LogInfo> logInfoList, Func<LogInfo, string> value, HashSet<string> filterList)
         {
             foreach (string item in logInfoList.Select(value).Distinct().OrderBy(item => item))
             {
-                Add_Item(item, filterList.Contains(item), state =>
+                string label = (string.Compare(item, Properties.Resources.NullSetting) == 0) ? "" : item;
+                Add_Item(label, filterList.Contains(item), state =>
                 {
                     if (state) filterList.Add(item);
                     else filterList.Remove(item);

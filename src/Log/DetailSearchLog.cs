@@ -69,7 +69,8 @@ namespace LogViewer.Log
                 }
                 var fileList = new List<LogInfo>();
                 PipeClient pipeClient = new PipeClient();
-                fileList = pipeClient.GetDataOfDate(file);
+                // Only a log whose date the syslog service holds is asked for, as the main view does.
+                fileList = file.HasSyslog ? pipeClient.GetDataOfDate(file) : null;
                 if (fileList != null)
                 {
                     infoList.AddRange(fileList);
