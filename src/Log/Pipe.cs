@@ -77,11 +77,11 @@ namespace LogViewer.Log
             {
                 return false;
             }
-            // Sends the header plus payload; WaitForPipeDrain blocks until the service has read
-            // everything.
+            // Sends the header plus payload; where the platform has WaitForPipeDrain (Mono has
+            // not), it blocks until the service has read everything.
             pipe.Write(request.GetBytes(), 0, 12 + (int)request.DataSize);
             pipe.Flush();
-            pipe.WaitForPipeDrain();
+            try { pipe.WaitForPipeDrain(); } catch (PlatformNotSupportedException) { }
             return true;
         }
 
@@ -113,8 +113,12 @@ namespace LogViewer.Log
 
             byte[] buf = new byte[12 + dataSize];
             Buffer.BlockCopy(buffer, 0, buf, 0, buffer.Length);
-            if (dataSize > 0)
-                pipe.Read(buf, buffer.Length, dataSize);
+            // A large payload may arrive in pieces, so reading goes on until all of it is in.
+            for (int got = 0, n; got < dataSize; got += n)
+            {
+                if ((n = pipe.Read(buf, buffer.Length + got, dataSize - got)) == 0)
+                    throw new EndOfStreamException();
+            }
 
             return new PipeResponseData(buf);
         }
