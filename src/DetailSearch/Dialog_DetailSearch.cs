@@ -10,7 +10,7 @@ namespace LogViewer.DetailSearch
     /// <summary>
     /// 詳細検索の条件ダイアログ
     /// </summary>
-    public class Dialog_DetailSearch : Form
+    public class Dialog_DetailSearch : Dialog_Search_Base
     {
         /// <summary>詳細検索ログ (OKで検索対象と条件を書き戻す)</summary>
         private DetailSearchLog _log;
@@ -159,15 +159,6 @@ namespace LogViewer.DetailSearch
             _log.FileInfo.FilterMgr.FileNameFilter.Add(_log.FileList);
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new ComponentResourceManager(typeof(Dialog_DetailSearch));
@@ -195,8 +186,6 @@ namespace LogViewer.DetailSearch
             this.CB_HostName = new System.Windows.Forms.CheckBox();
             this.TB_HostName = new System.Windows.Forms.TextBox();
             this.Button_HostName = new System.Windows.Forms.Button();
-            this.Button_OK = new System.Windows.Forms.Button();
-            this.Button_Cancel = new System.Windows.Forms.Button();
             this.GroupBox_Log.SuspendLayout();
             this.GroupBox_Condition.SuspendLayout();
             this.SuspendLayout();
@@ -384,41 +373,25 @@ namespace LogViewer.DetailSearch
             // Button_OK
             // 
             resources.ApplyResources(this.Button_OK, "Button_OK");
-            this.Button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.Button_OK.Name = "Button_OK";
-            this.Button_OK.UseVisualStyleBackColor = true;
             this.Button_OK.Click += new System.EventHandler(this.Button_OK_Click);
             // 
             // Button_Cancel
             // 
             resources.ApplyResources(this.Button_Cancel, "Button_Cancel");
-            this.Button_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.Button_Cancel.Name = "Button_Cancel";
-            this.Button_Cancel.UseVisualStyleBackColor = true;
             // 
             // Dialog_DetailSearch
             // 
-            this.AcceptButton = this.Button_OK;
-            this.CancelButton = this.Button_Cancel;
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.GroupBox_Log);
             this.Controls.Add(this.GroupBox_Condition);
-            this.Controls.Add(this.Button_OK);
-            this.Controls.Add(this.Button_Cancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
             this.Name = "Dialog_DetailSearch";
-            this.ShowIcon = false;
-            this.ShowInTaskbar = false;
             this.GroupBox_Log.ResumeLayout(false);
             this.GroupBox_Condition.ResumeLayout(false);
             this.GroupBox_Condition.PerformLayout();
             this.ResumeLayout(false);
         }
 
-        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.GroupBox GroupBox_Log;
         private System.Windows.Forms.CheckBox CB_Date;
         private System.Windows.Forms.ListBox ListBox_Date;
@@ -443,7 +416,5 @@ namespace LogViewer.DetailSearch
         private System.Windows.Forms.CheckBox CB_HostName;
         private System.Windows.Forms.TextBox TB_HostName;
         private System.Windows.Forms.Button Button_HostName;
-        private System.Windows.Forms.Button Button_OK;
-        private System.Windows.Forms.Button Button_Cancel;
     }
 }
