@@ -154,9 +154,6 @@ namespace LogViewer.DetailSearch
             }
             _log.InnerFilter = _filter;
             _log.Used = true;
-
-            // 結果画面のファイル名フィルタに検索したログの名前を入れる
-            _log.FileInfo.FilterMgr.FileNameFilter.Add(_log.FileList);
         }
 
         private void InitializeComponent()

@@ -180,6 +180,7 @@ namespace LogViewer.DetailSearch
                 // loaded, so they must stay after Set_LogInfo.
                 _log.FileInfo.FilterMgr.EthernetAddressFilter.Add(_log.LogList, false);
                 _log.FileInfo.FilterMgr.HostNameFilter.Add(_log.LogList, false);
+                _log.FileInfo.FilterMgr.FileNameFilter.Add(_log.FileList);
 
                 // ----------------------------------------------------------
                 // フィルタリング

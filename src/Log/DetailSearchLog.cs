@@ -25,6 +25,8 @@ namespace LogViewer.Log
 
             FileList = new List<LogFileInfo>();
             FileInfo = new LogFileInfo();
+            // The result has no date of its own, so a saved result gets the no-date header.
+            FileInfo.Date = Properties.Resources.HeaderDateTime_Null;
             InnerFilter = new Filter.FilterManager();
 
             // Level and event type items all start unchecked, so the caller must tick the wanted

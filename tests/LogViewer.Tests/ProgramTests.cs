@@ -7,7 +7,7 @@ namespace LogViewer.Tests
 {
     public class ProgramTests
     {
-        static bool Check_Args(string[] args, ref string filePath)
+        internal static bool Check_Args(string[] args, ref string filePath)
         {
             MethodInfo method = typeof(Program).GetMethod("Check_Args", BindingFlags.NonPublic | BindingFlags.Static);
             object[] parameters = { args, filePath };
