@@ -1,6 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LogViewer.Tests
@@ -25,6 +28,55 @@ namespace LogViewer.Tests
             Assert.False(Check_Args(new[] { "-R" + Path.Combine(folder, Guid.NewGuid().ToString()) }, ref filePath));
             Assert.True(Check_Args(new[] { "-R" + folder }, ref filePath));
             Assert.Equal(folder, filePath);
+        }
+
+        [Fact]
+        public void Job13_Language_SetsAKnownCultureAndIgnoresAnUnknownOne()
+        {
+            string filePath = "";
+            try
+            {
+                Assert.True(Check_Args(new[] { "-Lxx-XX", "-R" + Path.GetTempPath() }, ref filePath));
+                Assert.Null(CultureInfo.DefaultThreadCurrentUICulture);
+                Assert.True(Check_Args(new[] { "-Lja-JP", "-R" + Path.GetTempPath() }, ref filePath));
+                Assert.Equal("ja-JP", CultureInfo.DefaultThreadCurrentUICulture.Name);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                CultureInfo.DefaultThreadCurrentUICulture = null;
+            }
+        }
+
+        [Fact]
+        public void Job15_DebugSwitch_TurnsOnTheRequestedOutput()
+        {
+            string filePath = "";
+            try
+            {
+                Assert.True(Check_Args(new[] { "-Dout", "-R" + Path.GetTempPath() }, ref filePath));
+                Assert.Equal(DebugLog.DebugMode.Debugger, DebugLog.CurrentMode);
+                Assert.Equal(DebugLog.DebugMode.File | DebugLog.DebugMode.Debugger, DebugLog.CheckArgument("-Dlogout"));
+            }
+            finally
+            {
+                DebugLog.CurrentMode = DebugLog.DebugMode.None;
+            }
+        }
+    }
+
+    [Collection("WinForms")]   // builds a form: one test at a time with the other form tests
+    public class VersionInfoTests
+    {
+        [Fact]
+        public void Job11_About_ShowsTheApplicationNameAndVersion()
+        {
+            using (var dialog = new Dialog_VersionInfo())
+            {
+                string[] texts = dialog.Controls.OfType<Label>().Select(label => label.Text).ToArray();
+                Assert.Contains(Properties.Resources.ApplicationName, texts);
+                Assert.Contains(texts, text => text.Contains(typeof(Program).Assembly.GetName().Version.ToString()));
+            }
         }
     }
 }
