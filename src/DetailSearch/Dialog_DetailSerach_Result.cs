@@ -200,7 +200,10 @@ namespace LogViewer.DetailSearch
             };
 
             // 進捗表示ダイアログ
-            new Dialog_DetailSearch_Progress(method, this) { Owner = this, StartPosition = FormStartPosition.CenterParent }.ShowDialog();
+            using (var progress = new Dialog_DetailSearch_Progress(method, this) { Owner = this, StartPosition = FormStartPosition.CenterParent })
+            {
+                progress.ShowDialog();
+            }
             
             // 上限をこえ
             if(recordOver)

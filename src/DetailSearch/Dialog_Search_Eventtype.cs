@@ -68,6 +68,16 @@ namespace LogViewer.DetailSearch
             Add_CheckBox( cb );
 
             cb = new CheckBox();
+            cb.Text = Resources.EventT_GetSyslog;
+            cb.Checked = _filter.GetSyslog;
+            Add_CheckBox( cb );
+
+            cb = new CheckBox();
+            cb.Text = Resources.EventT_EmailAlert;
+            cb.Checked = _filter.EmailAlert;
+            Add_CheckBox( cb );
+
+            cb = new CheckBox();
             cb.Text = Resources.EventT_WatchStart;
             cb.Checked = _filter.WatchStart;
             Add_CheckBox( cb );
@@ -115,6 +125,11 @@ namespace LogViewer.DetailSearch
                 cb.Checked = _filter.FirmwareSyslog;
                 Add_CheckBox( cb );
             }
+
+            cb = new CheckBox();
+            cb.Text = Resources.Unknown;
+            cb.Checked = _filter.Unknown;
+            Add_CheckBox( cb );
         }
         /// <summary>
         /// OKボタンクリック時の処理

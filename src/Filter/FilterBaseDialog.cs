@@ -44,13 +44,18 @@ namespace LogViewer.Filter
         }
 
         /// <summary>
-        /// Any loss of focus closes the dialog as Cancel. DialogResult is set before Close so the
-        /// caller sees Cancel.
+        /// A loss of focus while no button has chosen a result closes the dialog as Cancel.
+        /// DialogResult is set before Close so the caller sees Cancel; an OK or Cancel already
+        /// chosen is kept when the closing dialog deactivates.
         /// </summary>
         protected override void OnDeactivate(EventArgs e)
         {
-            this.DialogResult = DialogResult.Cancel;
-            this.Close();
+            base.OnDeactivate(e);
+            if (this.DialogResult == DialogResult.None)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                this.Close();
+            }
         }
 
         /// <summary>
@@ -83,7 +88,7 @@ namespace LogViewer.Filter
             }
 
             // 画面の下から外れる場合
-            if (this.Location.Y + Size.Height > Screen.GetWorkingArea(this).Height)
+            if (this.Location.Y + Size.Height > Screen.GetWorkingArea(this).Bottom)
             {
                 // Flips the dialog above the column: Y = column top minus dialog height.
                 this.Location = new Point(this.Location.X, _parentColumnLocation.Y - this.Size.Height);

@@ -129,10 +129,10 @@ namespace LogViewer.Filter
             CB_StartTime.Checked = _filter.EnableStartTime;
             CB_EndTime.Checked = _filter.EnableEndTime;
 
-            // A default DateTime in the filter marks a bound never set, so the earliest or latest
-            // entry is used instead.
+            // A default DateTime in a bound that is off marks a bound never set, so the earliest or
+            // latest entry is used instead. A bound that is on keeps its value, midnight included.
             var defaultTime = new DateTime();
-            if (_filter.StartTime == defaultTime)
+            if (_filter.StartTime == defaultTime && !_filter.EnableStartTime)
             {
                 var minTime = _logInfoList[0].TimeStamp;
                 foreach (var item in _logInfoList)
@@ -155,7 +155,7 @@ namespace LogViewer.Filter
                 Numeric_StartS.Value = (decimal)_filter.StartTime.Second;
             }
 
-            if (_filter.EndTime == defaultTime)
+            if (_filter.EndTime == defaultTime && !_filter.EnableEndTime)
             {
                 var maxTime = _logInfoList[0].TimeStamp;
                 foreach (var item in _logInfoList)

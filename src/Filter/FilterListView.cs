@@ -12,6 +12,7 @@ namespace LogViewer.Filter
         {
             this.View = View.Details;
             this.HeaderStyle = ColumnHeaderStyle.None;
+            Create_Header();
         }
 
         /// <summary>

@@ -471,9 +471,10 @@ namespace LogViewer.Log
             catch (Exception ex)
             {
                 Console.WriteLine("current {0}" ,infoList.Count);
-                // Last() throws if no record was added yet, which replaces the original exception.
-                LogInfo lastLogInfo = infoList.Last();
-                Console.WriteLine("{0}", lastLogInfo.TimeStamp.ToString());
+                // With no record added yet there is no last entry, and the original exception is
+                // rethrown all the same.
+                LogInfo lastLogInfo = infoList.LastOrDefault();
+                Console.WriteLine("{0}", lastLogInfo?.TimeStamp.ToString());
                 throw ex;
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using LogViewer.DetailSearch;
 using LogViewer.Filter;
 using LogViewer.Log;
@@ -95,6 +96,28 @@ namespace LogViewer.Tests
                 Assert.Equal(Result.Complete, new LogFileManager().Check_FileHeader(opened));
                 Assert.Equal(Resources.HeaderDateTime_Null, opened.Date);
             }
+        }
+
+        static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        [Fact]
+        public void Job10_EventTypeCondition_CanLeaveOutGetSyslogEmailAlertAndUnknownEvents()
+        {
+            var conditions = new FilterManager();
+            using (var dialog = new Dialog_Search_Eventtype(conditions.EventTypeFilter))
+            {
+                dialog.Show();
+                var boxes = Descendants(dialog).OfType<CheckBox>().ToList();
+                foreach (string label in new[] { Resources.EventT_GetSyslog, Resources.EventT_EmailAlert, Resources.Unknown })
+                    boxes.Single(box => box.Text == label).Checked = false;
+                dialog.AcceptButton.PerformClick();
+            }
+            var entries = new[] { EventNumber.GetSyslog_Failed, EventNumber.EmailAlert_Success, EventNumber.None, EventNumber.Watch_Start }
+                .Select(eventType => new LogInfo { EventType = eventType }).ToList();
+            Assert.Equal(new[] { EventNumber.Watch_Start }, conditions.Filtering_Log(entries).Select(e => e.EventType).ToArray());
         }
 
         [Fact]

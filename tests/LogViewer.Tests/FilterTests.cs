@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using LogViewer.Filter;
 using LogViewer.Log;
 using LogViewer.Properties;
@@ -127,6 +128,36 @@ namespace LogViewer.Tests
                 Assert.Equal(entries.Where(e => e.FileName == "2024/01/31"), shown);
                 Assert.Equal(TestLogs.Jan31.Length, shown.Count);
                 Assert.True(filter.FileNameFilter.Filtering);
+            }
+        }
+
+        class Popup : FilterBaseDialog
+        {
+            public void LoseFocus() { OnDeactivate(System.EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void Job6_PopupLosingFocus_CancelsUnlessOkWasChosen()
+        {
+            using (var clickedElsewhere = new Popup())
+            using (var closingAfterOk = new Popup())
+            {
+                int raised = 0;
+                closingAfterOk.Deactivate += (s, e) => raised++;
+                closingAfterOk.DialogResult = DialogResult.OK;   // as Btn_OK_Click does before the closing popup deactivates
+                closingAfterOk.LoseFocus();
+                clickedElsewhere.LoseFocus();
+                Assert.Equal(new object[] { DialogResult.OK, 1, DialogResult.Cancel },
+                             new object[] { closingAfterOk.DialogResult, raised, clickedElsewhere.DialogResult });
+            }
+        }
+
+        [Fact]
+        public void FilterListView_HasTheColumnItsRowsAreShownIn()
+        {
+            using (var list = new FilterListView())
+            {
+                Assert.Equal(list.Width, list.Columns.Cast<ColumnHeader>().Single().Width);
             }
         }
 
