@@ -171,7 +171,7 @@ namespace LogViewer
 			char[] SepChars = { ':', ' ', '-' };
 			// Only ':', ' ' and '-' are removed; other whitespace the pattern allows stays in the
 			// string and makes TryParse return false.
-			string dehexedStr = String.Join(null, MacAddrString.Split(SepChars, 6));
+			string dehexedStr = String.Join(null, MacAddrString.Split(SepChars));
 
 			//16進数定義で数値化
 			return UInt64.TryParse(dehexedStr,
@@ -289,7 +289,7 @@ namespace LogViewer
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
 			//2文字
-			if ((e.KeyChar >= '0' || e.KeyChar >= '9') && (Text.Length >= 2))
+			if ((e.KeyChar >= '0' && e.KeyChar <= '9') && (Text.Length >= 2))
 				e.Handled = true;
 			else
 				e.Handled = false;

@@ -27,11 +27,11 @@ namespace LogViewer
                 using( var sw = new StreamWriter( fileName, false, Encoding.UTF8 ) ) {
                     // ヘッダ
                     sw.WriteLine( Resources.CSV_Header );
-                    // Each line has seven fields, and only host name and message are wrapped in
-                    // quotes.
+                    // Each line has seven fields. Model, host name and message come from the log,
+                    // so they are wrapped in quotes and any quote inside them is doubled.
                     foreach( LogInfo item in items ) {
                         // ログ本体
-                        sw.WriteLine( "{0},{1},{2},{3},{4},\"{5}\",\"{6}\"", item.GetString_Level(), item.GetString_TimeStamp(), item.GetString_EventType(), item.GetString_Model(), item.GetString_EthernetAddr(), item.GetString_HostName(), item.GetString_Message() );
+                        sw.WriteLine( "{0},{1},{2},\"{3}\",{4},\"{5}\",\"{6}\"", item.GetString_Level(), item.GetString_TimeStamp(), item.GetString_EventType(), item.GetString_Model().Replace( "\"", "\"\"" ), item.GetString_EthernetAddr(), item.GetString_HostName().Replace( "\"", "\"\"" ), item.GetString_Message().Replace( "\"", "\"\"" ) );
                     }
                 }
             }

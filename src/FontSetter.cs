@@ -43,7 +43,7 @@ namespace LogViewer {
                 //ja-JP
 
                 //OS バージョン 6.2 以降
-                if (majorVersion >= 6 && minorVersion >= 2) {
+                if (majorVersion > 6 || (majorVersion == 6 && minorVersion >= 2)) {
                     //Meiryo UI
                     fontFamily = "Meiryo UI";
                 } else {
@@ -70,6 +70,10 @@ namespace LogViewer {
                 // 見つからなかった場合は、システムデフォルトフォントを指定
                 font = SystemFonts.DefaultFont;
             }
+
+            // 取得したフォント情報を解放
+            fontFamilyList.ForEach(family => family.Dispose());
+            installedFonts.Dispose();
         }
 
 

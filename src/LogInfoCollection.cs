@@ -93,7 +93,7 @@ namespace LogViewer {
 			string str = this.GetString_Level();
 
 			// Unknownが取れたら範囲外判定
-			if(String.Compare(str, Properties.Resources.Unknown) == 0) {
+			if(String.Compare(str.TrimEnd(), Properties.Resources.Unknown) == 0) {
 				Level = Level.None;
 			}
 

@@ -246,7 +246,7 @@ namespace LogViewer
 			Set_TreeViewItem_Date();
 
 			//	親ノードを区切るのはローカル履歴が一つでも存在する場合だけ
-			if (_TreeView.Nodes.Count > 0 && _appSettings.FileHistory.Count > 0) {
+			if (_TreeView.Nodes.Count > 0 && _historyFileList.Count > 0) {
 				TreeNode bun = new TreeNode();
 				_TreeView.Nodes.Add(bun);
 			}
@@ -401,8 +401,11 @@ namespace LogViewer
 			//	履歴ファイルリストから削除する
 			if (result != Result.Complete) {
 				Remove_HistoryFileList(info);
+				//	ツリー再構築時の選択では読み込まない（失敗したログを選び直して繰り返さない）
+				_TreeView.AfterSelect -= new TreeViewEventHandler(_TreeView_AfterSelect);
 				Get_LogFileList();
 				Set_TreeViewItem();
+				_TreeView.AfterSelect += new TreeViewEventHandler(_TreeView_AfterSelect);
 				string	cap = "";
 				if (result == Result.FileNotExists) {
 					cap = Properties.Resources.Msg_FileNotExists;
@@ -815,7 +818,7 @@ namespace LogViewer
 			SaveFileDialog sfd = new SaveFileDialog();
 			string date;
 			try {
-				date = _currentLogList_Origin.LogFile.Date;
+				date = fileInfo.Date;
 				// The file name gets "_" plus the date, for example "_20200101". A log without a
 				// date adds nothing.
 				if (string.Compare(date, Properties.Resources.HeaderDateTime_Null) == 0) {

@@ -132,7 +132,7 @@ namespace LogViewer
 				key = Registry.CurrentUser.OpenSubKey(KEYNAME, false);
 				//レジストリ値の取得
 				byte[] setting = (byte[])key.GetValue("WindowSettings");
-				if (setting == null) { return null; }
+				if (setting == null) { return new WindowSettings(); }
 				ms = new MemoryStream(setting, false);
 				ws = (WindowSettings)binFmt.Deserialize(ms);
 				ms.Close();

@@ -192,7 +192,7 @@ namespace LogViewer
 			/// <summary>書式</summary>
 			public ListViewColumnFormat Format;
 			/// <summary>LPARAM値</summary>
-			public int LParam;
+			public IntPtr LParam;
 			/// <summary>イメージインデックス</summary>
 			public int ImageIndex;
 			/// <summary>オーダー値</summary>

@@ -76,17 +76,21 @@ namespace LogViewer
 
             // Clears the cell first, so the half-transparent gradient blends over the back colour
             // and not over an earlier highlight.
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+            using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+            {
+                e.Graphics.FillRectangle(backBrush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+            }
 
             if (e.Item.Selected == true)
             {
-                Drawing2D.LinearGradientBrush Brush = new Drawing2D.LinearGradientBrush(
+                using (Drawing2D.LinearGradientBrush Brush = new Drawing2D.LinearGradientBrush(
                                             e.Bounds,
                                             SelectedColor_Current_Up,
                                             SelectedColor_Current_Down,
-                                            Drawing2D.LinearGradientMode.Vertical);
-
-                e.Graphics.FillRectangle(Brush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+                                            Drawing2D.LinearGradientMode.Vertical))
+                {
+                    e.Graphics.FillRectangle(Brush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+                }
             }
 
             Int32 icon_Width = 0;
@@ -147,14 +151,14 @@ namespace LogViewer
             Int32 colWidth = col.Width;
 
             // The icon column loses the icon's width, so text is measured against the space left
-            // beside it.
-            if (index == iconIndex)
+            // beside it. Without an image list there is no icon, and the font gives the height.
+            if (index == iconIndex && SmallImageList != null)
             {
                 colWidth -= SmallImageList.ImageSize.Width;
             }
 
             Int32 OverNum = Utilities.Get_OverNum(str, this.Font,
-                            new Size(colWidth, SmallImageList.ImageSize.Height), point);
+                            new Size(colWidth, (SmallImageList != null) ? SmallImageList.ImageSize.Height : this.Font.Height), point);
 
             if (OverNum <= 0)
             {

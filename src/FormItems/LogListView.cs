@@ -17,8 +17,8 @@ namespace LogViewer.FormItems
         /// <summary>
         /// Full set of entries passed to Reload; the display list is always a sorted copy of it.
         /// </summary>
-        protected List<LogInfo> _logList;
-        protected List<LogInfo> _displayList;
+        protected List<LogInfo> _logList = new List<LogInfo>();
+        protected List<LogInfo> _displayList = new List<LogInfo>();
 
         protected SortOrder _sortOrder;
         protected int _sortIndex;
@@ -514,6 +514,8 @@ namespace LogViewer.FormItems
             _sortIndex = e.Column;
             SetSortMarker(_sortIndex, _sortOrder);
             SortItems();
+            // The sorted list replaces the display list, so the list size follows it.
+            this.VirtualListSize = _displayList.Count;
 
             this.Refresh();
 

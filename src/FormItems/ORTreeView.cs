@@ -90,7 +90,9 @@ namespace LogViewer.FormItems {
 			Color fontBackColor = Color.Transparent;
 
 			// 背景を背景色で塗りつぶし
-			g.FillRectangle(new SolidBrush(this.BackColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+			using(SolidBrush backBrush = new SolidBrush(this.BackColor)) {
+				g.FillRectangle(backBrush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+			}
 
 			// 選択ノードの場合、背景を塗りつぶし
 			if(e.Node.IsSelected) {
@@ -133,9 +135,9 @@ namespace LogViewer.FormItems {
 
 			// The family comes from this control and the size from the parent's font, so Parent
 			// must be set whenever nodes are drawn.
-			Font font = new Font(this.Font.FontFamily, this.Parent.Font.Size);
-
-			TextRenderer.DrawText(g, e.Node.Text, font, rect, fontColor, fontBackColor, TextFormatFlags.Default);
+			using(Font font = new Font(this.Font.FontFamily, this.Parent.Font.Size)) {
+				TextRenderer.DrawText(g, e.Node.Text, font, rect, fontColor, fontBackColor, TextFormatFlags.Default);
+			}
 		}
 
 		protected override void OnGotFocus(EventArgs e) {

@@ -67,8 +67,8 @@ namespace LogViewer.Tests
                 Assert.Equal(5, lines.Length);
                 Assert.Equal(Resources.CSV_Header, lines[0]);
                 Assert.Equal(new[] { "11:30:00", "11:00:00", "10:00:00", "09:00:00" }, lines.Skip(1).Select(l => l.Split(',')[1].Substring(11)));
-                Assert.Equal(Resources.Level_Error + "    ,2024/01/31 10:00:00," + Resources.EventT_Config + ",ModelA,00:11:22:33:44:55,\"ホスト1\",\"" + Resources.EventM_Config_Failed + "\"", lines[3]);
-                Assert.Equal(Resources.Level_Information + "    ,2024/01/31 09:00:00," + Resources.EventT_ApplicationStart + ",,,\"\",\"" + Resources.EventM_LSL_Application_Start + "\"", lines[4]);
+                Assert.Equal(Resources.Level_Error + "    ,2024/01/31 10:00:00," + Resources.EventT_Config + ",\"ModelA\",00:11:22:33:44:55,\"ホスト1\",\"" + Resources.EventM_Config_Failed + "\"", lines[3]);
+                Assert.Equal(Resources.Level_Information + "    ,2024/01/31 09:00:00," + Resources.EventT_ApplicationStart + ",\"\",,\"\",\"" + Resources.EventM_LSL_Application_Start + "\"", lines[4]);
             }
         }
     }

@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LogViewer.Filter;
 using LogViewer.FormItems;
@@ -45,6 +48,52 @@ namespace LogViewer.Tests
                 Assert.Equal(new[] { "HostC", "HostC", "HostC", "HostB", "HostB" }, view.DisplayList.Select(e => e.HostName));
                 Assert.Equal(new object[] { HostColumn, SortOrder.Descending }, new object[] { view.SortMarkerColumn, view.SortMarkerOrder });
             }
+        }
+
+        [Fact]
+        public void HeaderClick_BeforeAReloadAndAroundThePlaceholderRow_KeepsTheRowCountWithTheList()
+        {
+            using (var view = new ClickableView { Width = 800 })
+            {
+                view.ClickHeader(HostColumn);   // no log shown yet
+                Assert.Empty(view.DisplayList);
+
+                view.Reload(TestLogs.Jan30.ToList());
+                view.CreateDummyItem();          // the row a filter popup measures the header with
+                view.ClickHeader(TimeColumn);
+                Assert.Equal(new[] { 5, 5 }, new[] { view.DisplayList.Count, view.VirtualListSize });
+                view.DeleteDummyItem();
+                view.ClickHeader(TimeColumn);
+                Assert.Equal(new[] { 5, 5 }, new[] { view.DisplayList.Count, view.VirtualListSize });
+            }
+        }
+
+        class DrawnView : Win7_ListView
+        {
+            public void Draw(Graphics g, ListViewItem item)
+            {
+                OnDrawSubItem(new DrawListViewSubItemEventArgs(g, new Rectangle(0, 0, 40, 20), item, item.SubItems[0], 0, 0, Columns[0], ListViewItemStates.Default));
+            }
+        }
+
+        [Fact]
+        public void CellTooLongForItsColumn_IsDrawnWithoutAnImageList()
+        {
+            using (var view = new DrawnView())
+            using (var bitmap = new Bitmap(40, 20))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                view.Columns.Add("Message", 40);
+                view.Items.Add("a message too long for its column");
+                view.Draw(g, view.Items[0]);
+            }
+        }
+
+        [Fact]
+        public void HeaderItem_HasTheNativeLayout()
+        {
+            // mask, cxy, pszText, hbm, cchTextMax, fmt, then the pointer-sized lParam before iImage
+            Assert.Equal(16 + 3 * IntPtr.Size, Marshal.OffsetOf(typeof(Win32ApiHelper.HeaderItem), "ImageIndex").ToInt32());
         }
 
         [Fact]

@@ -97,6 +97,11 @@ namespace LogViewer.Tests
                 var fallback = RegistryManager.Load_WindowSettings();
                 Assert.Equal(new Size(930, 520), fallback.MainWindowSize);
                 Assert.True(fallback.MainWindowFirst);
+
+                // Only the file history saved so far: the window settings are the defaults.
+                using (var key = Registry.CurrentUser.CreateSubKey(RegistryGuard.KeyName)) key.DeleteValue("WindowSettings");
+                RegistryManager.Write_AppSettings(new ApplicationSettings());
+                Assert.True(RegistryManager.Load_WindowSettings().MainWindowFirst);
             }
         }
     }
