@@ -14,8 +14,8 @@ namespace LogViewer
 		{
 			// Merges by ColumnIndex: State.None fields leave the stored entry as is, and the
 			// stored instance, not cs, is returned.
-			var target = this.Where(list =>
-				list.ColumnIndex == cs.ColumnIndex);
+			var target = this.Where(status =>
+				status.ColumnIndex == cs.ColumnIndex);
 
 			if (target.Any())
 			{

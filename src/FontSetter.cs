@@ -60,7 +60,7 @@ namespace LogViewer {
 
 
             // フォントが見つかったかどうか
-            IEnumerable<FontFamily> ff = fontFamilyList.Where(list => string.Compare(fontFamily, list.Name) == 0);
+            IEnumerable<FontFamily> ff = fontFamilyList.Where(family => string.Compare(fontFamily, family.Name) == 0);
             // Falls back to the system default font when the chosen family is not installed. Names
             // are compared case-sensitively.
             if (ff.Any()) {

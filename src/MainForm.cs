@@ -17,7 +17,7 @@ namespace LogViewer
 		private string _filePath;
 		//
 		//	更新ボタンが押された
-		private bool _frmoRefresh;
+		private bool _fromRefresh;
 		//
 		//	ローカル内にあるログファイルリスト
 		private List<LogFileInfo> _logFileList;
@@ -247,8 +247,8 @@ namespace LogViewer
 
 			//	親ノードを区切るのはローカル履歴が一つでも存在する場合だけ
 			if (_TreeView.Nodes.Count > 0 && _historyFileList.Count > 0) {
-				TreeNode bun = new TreeNode();
-				_TreeView.Nodes.Add(bun);
+				TreeNode separator = new TreeNode();
+				_TreeView.Nodes.Add(separator);
 			}
 
 			Set_TreeViewItem_File();
@@ -305,10 +305,10 @@ namespace LogViewer
 			DebugLog.Output("_TreeView_AfterSelect : {0}", e.Node.Name);
 			// Root and separator nodes have no parent, so selecting them loads nothing.
 			if (e.Node.Parent != null) {
-				Reload_Display(e.Node.Parent.Text, e.Node.Tag as LogFileInfo, _frmoRefresh);
+				Reload_Display(e.Node.Parent.Text, e.Node.Tag as LogFileInfo, _fromRefresh);
 			}
 			// The refresh flag forces only the first reload after a refresh, then is cleared.
-			_frmoRefresh = false;
+			_fromRefresh = false;
 		}
 		#endregion TreeView
 
@@ -348,7 +348,7 @@ namespace LogViewer
 			}
 
 			//	ムキー
-			Action bakuhatu = () =>
+			Action loadLog = () =>
 							{
 								// This runs on the progress dialog's worker when a reload is
 								// needed, or inline otherwise. UI work is therefore marshalled
@@ -369,7 +369,7 @@ namespace LogViewer
 
 								Action setCheck = () =>
 													{
-														_currentLogListView.SetColumnChekced(_currentFilterMgr);
+														_currentLogListView.SetColumnChecked(_currentFilterMgr);
 
 														//	ソートステータスをセット
 														_currentLogListView.SetSortStatus(info.SortIndex, info.SortOrder);
@@ -390,12 +390,12 @@ namespace LogViewer
 			// The progress dialog is shown only when a file actually has to be read. An unchanged
 			// selection is handled inline.
 			if (force || IsNeedReloadFile(info)) {
-				Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(bakuhatu, this);
+				Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(loadLog, this);
 				progress.Owner = this;
 				progress.StartPosition = FormStartPosition.CenterParent;
 				progress.ShowDialog();
 			} else {
-				bakuhatu.Invoke();
+				loadLog.Invoke();
 			}
 
 			//	履歴ファイルリストから削除する
@@ -509,7 +509,7 @@ namespace LogViewer
 			// Paths already in the list are not added twice. Parent is set to File so tree
 			// selection matches it by path.
 			IEnumerable<LogFileInfo> tmpList
-				= from list in _historyFileList where (string.Compare(info.FilePath, list.FilePath) == 0) select list;
+				= from file in _historyFileList where (string.Compare(info.FilePath, file.FilePath) == 0) select file;
 			if (!tmpList.Any()) {
 				info.Parent = ParentNode.File;
 				_historyFileList.Add(info);
@@ -594,12 +594,12 @@ namespace LogViewer
 			if (node == null) {
 				return;
 			}
-			LogFileInfo id = node.Tag as LogFileInfo;
-			if (id == null) {
+			LogFileInfo info = node.Tag as LogFileInfo;
+			if (info == null) {
 				return;
 			}
-			id.SortIndex = _currentLogListView.SortIndex;
-			id.SortOrder = _currentLogListView.SortOrder;
+			info.SortIndex = _currentLogListView.SortIndex;
+			info.SortOrder = _currentLogListView.SortOrder;
 		}
 
 		//  リストビューの表示を再更新する
@@ -774,16 +774,16 @@ namespace LogViewer
 					info.Parent = ParentNode.File;
 
 					Result result = Result.Complete;
-					Action bakuhatu = () => { result = Set_CurrentLogFile(info, false); };
+					Action loadLog = () => { result = Set_CurrentLogFile(info, false); };
 					// A file already shown is not re-read. History is updated only after a
 					// successful read.
 					if (IsNeedReloadFile(info)) {
-						Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(bakuhatu, this);
+						Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(loadLog, this);
 						progress.Owner = this;
 						progress.StartPosition = FormStartPosition.CenterParent;
 						progress.ShowDialog();
 					} else {
-						bakuhatu();
+						loadLog();
 					}
 
 					if (result == Result.Complete) {
@@ -892,10 +892,10 @@ namespace LogViewer
 			}
 
 			if (diares == DialogResult.OK) {
-				Action exportLogViewer = () => {
+				Action exportCsv = () => {
 											ret = Export.Output_CSV(fileName, listView.DisplayList.ToArray());
 										};
-				Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(exportLogViewer, this);
+				Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(exportCsv, this);
 				progress.Owner = this;
 				progress.StartPosition = FormStartPosition.CenterParent;
 				progress.ShowDialog();
@@ -920,7 +920,7 @@ namespace LogViewer
 		private void refreshToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			DebugLog.Output("refreshToolStripMenuItem_Click");
-			_frmoRefresh = true;
+			_fromRefresh = true;
 			Get_LogFileList();
 			Set_TreeViewItem();
 		}
@@ -1032,18 +1032,18 @@ namespace LogViewer
 			}
 			string path = item.Tag.ToString();
 			IEnumerable<LogFileInfo> tmpList
-				= from list in _appSettings.FileHistory where (string.Compare(path, list.FilePath) == 0) select list;
+				= from file in _appSettings.FileHistory where (string.Compare(path, file.FilePath) == 0) select file;
 			if (tmpList.Any()) {
 				LogFileInfo info = tmpList.First();
 				Result result = Result.Complete;
-				Action bakuhatu = () => { result = Set_CurrentLogFile(info, false); };
+				Action loadLog = () => { result = Set_CurrentLogFile(info, false); };
 				if (IsNeedReloadFile(info)) {
-					Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(bakuhatu, this);
+					Dialog_DetailSearch_Progress progress = new Dialog_DetailSearch_Progress(loadLog, this);
 					progress.Owner = this;
 					progress.StartPosition = FormStartPosition.CenterParent;
 					progress.ShowDialog();
 				} else {
-					bakuhatu();
+					loadLog();
 				}
 
 				//	正常にファイル表示ができた場合

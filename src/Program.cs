@@ -78,13 +78,13 @@ namespace LogViewer
 				_localMutex = null;
 
 				//現在のプロセスが何者か調べる
-				Process currentProcess = GetLogViewerProcess();
+				Process runningProcess = GetLogViewerProcess();
 
 				//すでに起動済みか調べて、表示状態にする
-				if (currentProcess != null)
+				if (runningProcess != null)
 				{
 					//生きてるプロセスならフォアグラウンドに表示
-					SetForeGround(currentProcess.MainWindowHandle);
+					SetForeGround(runningProcess.MainWindowHandle);
 				}
 				// A duplicate launch always exits here, whether or not an earlier window was
 				// found.

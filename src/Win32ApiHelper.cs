@@ -75,8 +75,8 @@ namespace LogViewer
 			/// <summary>中央</summary>
 			Center = 0x2,
 
-			/// <summary>Mark処理</summary>
-			JustifyMark = 0x3,
+			/// <summary>配置のマスク</summary>
+			JustifyMask = 0x3,
 
 			/// <summary>右から左に読む</summary>
 			RightToLeftReading = 0x4,

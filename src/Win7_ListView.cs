@@ -70,7 +70,7 @@ namespace LogViewer
 
         protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
         {
-            String itemTat = e.SubItem.Text;
+            String itemText = e.SubItem.Text;
             Color fontColor = Draw.Color.Black;
             Color backColor = Draw.Color.Transparent;
 
@@ -83,13 +83,13 @@ namespace LogViewer
 
             if (e.Item.Selected == true)
             {
-                using (Drawing2D.LinearGradientBrush Brush = new Drawing2D.LinearGradientBrush(
+                using (Drawing2D.LinearGradientBrush selectionBrush = new Drawing2D.LinearGradientBrush(
                                             e.Bounds,
                                             SelectedColor_Current_Up,
                                             SelectedColor_Current_Down,
                                             Drawing2D.LinearGradientMode.Vertical))
                 {
-                    e.Graphics.FillRectangle(Brush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+                    e.Graphics.FillRectangle(selectionBrush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
                 }
             }
 
@@ -116,7 +116,7 @@ namespace LogViewer
                 image.Dispose();
             }
 
-            Size textSize = Utilities.Get_StringHeight(e.Graphics, itemTat, this.Font);
+            Size textSize = Utilities.Get_StringHeight(e.Graphics, itemText, this.Font);
 
             Int32 padY = e.Bounds.Height - textSize.Height;
 
@@ -132,9 +132,9 @@ namespace LogViewer
             itemRectangle.Width = e.Bounds.Width;
             itemRectangle.Height = e.Bounds.Height;
 
-            itemTat = Get_ItemText(itemTat, e.ColumnIndex, e.Bounds.Location);
+            itemText = Get_ItemText(itemText, e.ColumnIndex, e.Bounds.Location);
 
-            TextRenderer.DrawText(e.Graphics, itemTat, this.Font, itemRectangle, fontColor, backColor, TextFormatFlags.Default);
+            TextRenderer.DrawText(e.Graphics, itemText, this.Font, itemRectangle, fontColor, backColor, TextFormatFlags.Default);
         }
 
 

@@ -151,7 +151,7 @@ namespace LogViewer.DetailSearch
             // column starts unchecked for a new result.
             this._log.FileInfo.FilterMgr.ClearFilter();
 
-            _ListView.SetColumnChekced(_log.FileInfo.FilterMgr);
+            _ListView.SetColumnChecked(_log.FileInfo.FilterMgr);
             // An index of -1 with SortOrder.None shows no column as sorted for a new result.
             _ListView.SetSortStatus(-1 , SortOrder.None);
 
@@ -161,10 +161,10 @@ namespace LogViewer.DetailSearch
                 // ----------------------------------------------------------
                 // ログ情報設定
                 // ----------------------------------------------------------
-                int emptyHostCount = 0;
+                int foundCount = 0;
                 // The fetch is capped at MAX_RECORDS, and recordCount is returned by ref. The
                 // warning below relies on recordCount being able to exceed the cap.
-                _log.Set_LogInfo(MAX_RECORDS, ref recordCount, ref emptyHostCount);
+                _log.Set_LogInfo(MAX_RECORDS, ref recordCount, ref foundCount);
                 // The comparison is strictly greater, so exactly MAX_RECORDS matches gives no
                 // warning.
                 if(recordCount > MAX_RECORDS)

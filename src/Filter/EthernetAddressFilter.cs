@@ -92,8 +92,7 @@ namespace LogViewer.Filter {
         /// <returns>マッチの場合True</returns>
         public bool IsMatch(string target) {
             // フィルタ対象と完全一致の場合
-            IEnumerable<string> matched = _filterList.Where(list => list.Equals(target));
-            if (matched.Any()) {
+            if (_filterList.Where(addr => addr.Equals(target)).Any()) {
                 return true;
             }
             // ワイルドカードの場合

@@ -30,13 +30,13 @@ namespace LogViewer.Filter
             {
                 case EventNumber.IPSet_Success: return ref _filter.IPSet_Success;
                 case EventNumber.IPSet_Failed: return ref _filter.IPSet_Failed;
-                case EventNumber.Config_Success: return ref _filter.Config_Succress;
+                case EventNumber.Config_Success: return ref _filter.Config_Success;
                 case EventNumber.Config_Failed: return ref _filter.Config_Failed;
-                case EventNumber.Initialize_Success: return ref _filter.Initialize_Succress;
+                case EventNumber.Initialize_Success: return ref _filter.Initialize_Success;
                 case EventNumber.Initialize_Failed: return ref _filter.Initialize_Failed;
-                case EventNumber.Restart_Success: return ref _filter.Restart_Succress;
+                case EventNumber.Restart_Success: return ref _filter.Restart_Success;
                 case EventNumber.Restart_Failed: return ref _filter.Restart_Failed;
-                case EventNumber.FWUp_Success: return ref _filter.FWUp_Succress;
+                case EventNumber.FWUp_Success: return ref _filter.FWUp_Success;
                 case EventNumber.FWUp_Failed: return ref _filter.FWUp_Failed;
                 case EventNumber.Watch_Start: return ref _filter.Watch_Start;
                 case EventNumber.Watch_Stop: return ref _filter.Watch_Stop;

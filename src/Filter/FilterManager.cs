@@ -236,8 +236,7 @@ namespace LogViewer.Filter
             List<LogInfo> ret = new List<LogInfo>();
             foreach (LogInfo log in infoList)
             {
-                var result = filter.FilterList.Where(list => string.Compare(log.FileName, list) == 0);
-                if (result.Any())
+                if (filter.FilterList.Where(name => string.Compare(log.FileName, name) == 0).Any())
                 {
                     ret.Add(log);
                 }
@@ -335,8 +334,7 @@ namespace LogViewer.Filter
             List<LogInfo> ret = new List<LogInfo>();
             foreach (LogInfo log in infoList)
             {
-                var result = filter.FilterList.Where(list => string.Compare(log.Model, list) == 0);
-                if (result.Any())
+                if (filter.FilterList.Where(model => string.Compare(log.Model, model) == 0).Any())
                 {
                     ret.Add(log);
                 }
@@ -353,8 +351,7 @@ namespace LogViewer.Filter
                 // Whether an entry is kept depends on filter.IsMatch for the entry's address; the
                 // FilterList element is not passed in, so a non-empty FilterList keeps exactly the
                 // entries IsMatch accepts, and an empty one keeps none.
-                var result = filter.FilterList.Where(list => filter.IsMatch(log.EthernetAddress));
-                if (result.Any())
+                if (filter.FilterList.Where(address => filter.IsMatch(log.EthernetAddress)).Any())
                 {
                     ret.Add(log);
                 }
@@ -369,8 +366,7 @@ namespace LogViewer.Filter
             List<LogInfo> ret = new List<LogInfo>();
             foreach (LogInfo log in infoList)
             {
-                var result = filter.FilterList.Where(list => string.Compare(log.HostName, list) == 0);
-                if (result.Any())
+                if (filter.FilterList.Where(name => string.Compare(log.HostName, name) == 0).Any())
                 {
                     ret.Add(log);
                 }
@@ -392,13 +388,13 @@ namespace LogViewer.Filter
             // only entries with that exact EventType.
             if (!filter.IPSet_Success) { ret.RemoveAll(s => { return s.EventType == EventNumber.IPSet_Success; }); }
             if (!filter.IPSet_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.IPSet_Failed; }); }
-            if (!filter.Config_Succress) { ret.RemoveAll(s => { return s.EventType == EventNumber.Config_Success; }); }
+            if (!filter.Config_Success) { ret.RemoveAll(s => { return s.EventType == EventNumber.Config_Success; }); }
             if (!filter.Config_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.Config_Failed; }); }
-            if (!filter.Initialize_Succress) { ret.RemoveAll(s => { return s.EventType == EventNumber.Initialize_Success; }); }
+            if (!filter.Initialize_Success) { ret.RemoveAll(s => { return s.EventType == EventNumber.Initialize_Success; }); }
             if (!filter.Initialize_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.Initialize_Failed; }); }
-            if (!filter.Restart_Succress) { ret.RemoveAll(s => { return s.EventType == EventNumber.Restart_Success; }); }
+            if (!filter.Restart_Success) { ret.RemoveAll(s => { return s.EventType == EventNumber.Restart_Success; }); }
             if (!filter.Restart_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.Restart_Failed; }); }
-            if (!filter.FWUp_Succress) { ret.RemoveAll(s => { return s.EventType == EventNumber.FWUp_Success; }); }
+            if (!filter.FWUp_Success) { ret.RemoveAll(s => { return s.EventType == EventNumber.FWUp_Success; }); }
             if (!filter.FWUp_Failed) { ret.RemoveAll(s => { return s.EventType == EventNumber.FWUp_Failed; }); }
             if (!filter.Watch_Start) { ret.RemoveAll(s => { return s.EventType == EventNumber.Watch_Start; }); }
             if (!filter.Watch_Stop) { ret.RemoveAll(s => { return s.EventType == EventNumber.Watch_Stop; }); }

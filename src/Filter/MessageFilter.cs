@@ -22,22 +22,22 @@ namespace LogViewer.Filter {
         #endregion
 
         #region CONFIG
-        public bool Config_Succress;
+        public bool Config_Success;
         public bool Config_Failed;
         #endregion
 
         #region INITIALIZE
-        public bool Initialize_Succress;
+        public bool Initialize_Success;
         public bool Initialize_Failed;
         #endregion
 
         #region RESTART
-        public bool Restart_Succress;
+        public bool Restart_Success;
         public bool Restart_Failed;
         #endregion
 
         #region FWUP
-        public bool FWUp_Succress;
+        public bool FWUp_Success;
         public bool FWUp_Failed;
         #endregion
 
@@ -104,12 +104,12 @@ namespace LogViewer.Filter {
             for(int i = 0;i < infoList.Count;i ++) {
                 // The key is the message's display string, so entries with the same text share one
                 // selection.
-                string snigleSyslog = infoList[i].GetString_Message();
+                string message = infoList[i].GetString_Message();
                 // A repeated message is ignored, so the selection state it already has is kept.
-                if(_syslogList.Add(snigleSyslog)) {
+                if(_syslogList.Add(message)) {
                     if (!fromSearch) {
                         // フィルタリスト側にも追加する
-                        _filterList.Add(snigleSyslog);
+                        _filterList.Add(message);
                     }
                 }
             }
@@ -126,13 +126,13 @@ namespace LogViewer.Filter {
         {
             IPSet_Success = state;
             IPSet_Failed = state;
-            Config_Succress = state;
+            Config_Success = state;
             Config_Failed = state;
-            Initialize_Succress = state;
+            Initialize_Success = state;
             Initialize_Failed = state;
-            Restart_Succress = state;
+            Restart_Success = state;
             Restart_Failed = state;
-            FWUp_Succress = state;
+            FWUp_Success = state;
             FWUp_Failed = state;
             Watch_Start = state;
             Watch_Stop = state;
@@ -194,8 +194,8 @@ namespace LogViewer.Filter {
             bool result = true;
             // A new flag must be added here as well as in CheckStateChange_AllItem. Otherwise
             // turning it off will not make Filtering true.
-            if (IPSet_Success && IPSet_Failed && Config_Succress && Config_Failed && Initialize_Succress && Initialize_Failed &&
-                Restart_Succress && Restart_Failed && FWUp_Succress && FWUp_Failed && Watch_Start && Watch_Stop && Find_NewNode && Node_Online && Node_Offline &&
+            if (IPSet_Success && IPSet_Failed && Config_Success && Config_Failed && Initialize_Success && Initialize_Failed &&
+                Restart_Success && Restart_Failed && FWUp_Success && FWUp_Failed && Watch_Start && Watch_Stop && Find_NewNode && Node_Online && Node_Offline &&
                 Initialize_Detected && Config_Detected && FWUp_Detected && GetSyslog_Success && GetSyslog_Failed && Application_Start && Application_Close
                 && EmailAlert_Success && EmailAlert_Failed && NotAvailable && (_filterList.Count == _syslogList.Count)) {
                 result = false;

@@ -329,7 +329,7 @@ namespace LogViewer.FormItems
         /// <summary>
         /// Marks each header whose filter is active, matched by the enum in Tag, not by position.
         /// </summary>
-        public void SetColumnChekced(Filter.FilterManager filter)
+        public void SetColumnChecked(Filter.FilterManager filter)
         {
             for (int i = 0; i < this.Columns.Count; i++)
             {
@@ -425,41 +425,41 @@ namespace LogViewer.FormItems
             // position by one.
             var columns = (LogListColumns)(this.Columns[_sortIndex].Tag);
 
-            IOrderedEnumerable<LogInfo> orderdList = null;
+            IOrderedEnumerable<LogInfo> orderedList = null;
             switch (columns)
             {
                 case LogListColumns.FileName:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.FileName);
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.FileName);
                     break;
                 case LogListColumns.Level:
                     // Syslog levels are converted before comparing, so they sort together with the
                     // plain levels.
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.Level.ConvertSyslogLevel());
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.Level.ConvertSyslogLevel());
                     break;
                 case LogListColumns.Timestamp:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.TimeStamp);
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.TimeStamp);
                     break;
                 case LogListColumns.EventType:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_EventType());
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_EventType());
                     break;
                 case LogListColumns.Model:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_Model());
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_Model());
                     break;
                 case LogListColumns.Ethernet:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_EthernetAddr());
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_EthernetAddr());
                     break;
                 case LogListColumns.Hostname:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_HostName());
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_HostName());
                     break;
                 case LogListColumns.Message:
-                    orderdList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_Message());
+                    orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.GetString_Message());
                     break;
                 default:
                     break;
             }
-            // orderdList stays null for an unknown column enum, and this constructor would then
+            // orderedList stays null for an unknown column enum, and this constructor would then
             // throw.
-            _displayList = new List<LogInfo>(orderdList);
+            _displayList = new List<LogInfo>(orderedList);
         }
 
         public void Reload(List<LogInfo> infoList)

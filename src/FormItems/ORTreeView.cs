@@ -120,16 +120,16 @@ namespace LogViewer.FormItems {
 			}
 
 			Size strSize = Utilities.Get_StringHeight(g, e.Node.Text, this.Font);
-			int sHeight = e.Bounds.Height - strSize.Height;
+			int padY = e.Bounds.Height - strSize.Height;
 			// Only a positive gap is halved. A negative gap, from text taller than the row, is
 			// applied whole and moves the text up.
-			if(sHeight > 0) {
-				sHeight = sHeight / 2;
+			if(padY > 0) {
+				padY = padY / 2;
 			}
 
 			Rectangle rect = new Rectangle();
 			rect.X = indent + imgWidth + e.Bounds.X;
-			rect.Y = e.Bounds.Y + sHeight;
+			rect.Y = e.Bounds.Y + padY;
 			rect.Width = e.Bounds.Width;
 			rect.Height = e.Bounds.Height;
 

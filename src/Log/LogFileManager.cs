@@ -183,9 +183,8 @@ namespace LogViewer.Log
                 fileStream = new FileStream(logFileInfo.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                
                 byte[] magicNumber = new byte[MAGIC_NUM_LEN];
-                // Despite the name, this helper reads from the stream into the buffer and reports
-                // only whether any byte was read.
-                WriteBinary(fileStream, magicNumber, MAGIC_NUM_LEN);
+                // ReadBinary reports only whether any byte was read.
+                ReadBinary(fileStream, magicNumber, MAGIC_NUM_LEN);
 
                 // check header
                 if (!IsValidMagicNumber(magicNumber))
@@ -199,16 +198,16 @@ namespace LogViewer.Log
                 fileStream.Seek(HOST_ID_LEN, SeekOrigin.Current);
 
                 byte[] y = new byte[CREATE_DATA_Y_LEN];
-                WriteBinary(fileStream, y, CREATE_DATA_Y_LEN);
+                ReadBinary(fileStream, y, CREATE_DATA_Y_LEN);
                 // The year is stored most significant byte first, so it is reversed before
                 // BitConverter reads it on a little-endian machine.
                 Array.Reverse(y);
                 
                 byte[] m = new byte[CREATE_DATA_M_LEN];
-                WriteBinary(fileStream, m, CREATE_DATA_M_LEN);
+                ReadBinary(fileStream, m, CREATE_DATA_M_LEN);
 
                 byte[] d = new byte[CREATE_DATA_D_LEN];
-                WriteBinary(fileStream, d, CREATE_DATA_D_LEN);
+                ReadBinary(fileStream, d, CREATE_DATA_D_LEN);
 
                 // Date is set even if the size check below then rejects the file.
                 logFileInfo.Date = Get_Date_String(y, m, d);
@@ -295,27 +294,27 @@ namespace LogViewer.Log
                 while (true)
                 {
                     byte[] dateTime = new byte[DATETIME_LEN]; 
-                    if (!WriteBinary(fileStream, dateTime, DATETIME_LEN)) break;
+                    if (!ReadBinary(fileStream, dateTime, DATETIME_LEN)) break;
                     // The timestamp is stored big-endian; reversing lets BitConverter read it as
                     // seconds since 1970.
                     Array.Reverse(dateTime);
                     
                     byte[] level = new byte[LEVEL_LEN]; 
-                    if (!WriteBinary(fileStream, level, LEVEL_LEN)) break;
+                    if (!ReadBinary(fileStream, level, LEVEL_LEN)) break;
 
                     byte[] eventType = new byte[EVENT_LEN]; 
-                    if (!WriteBinary(fileStream, eventType, EVENT_LEN)) break;
+                    if (!ReadBinary(fileStream, eventType, EVENT_LEN)) break;
 
                     byte[] ethernetAddress = new byte[ETHERNET_LEN];
-                    if (!WriteBinary(fileStream, ethernetAddress, ETHERNET_LEN)) break;
+                    if (!ReadBinary(fileStream, ethernetAddress, ETHERNET_LEN)) break;
 
                     byte[] hostName = new byte[HOSTNAME_LEN];
                     // Name fields are read byte by byte up to a zero terminator, so a record's
                     // length varies with the name lengths rather than using the full field size.
-                    if (!WriteBinaryLine(fileStream, hostName, HOSTNAME_LEN)) break;
+                    if (!ReadBinaryLine(fileStream, hostName, HOSTNAME_LEN)) break;
 
                     byte[] machineName = new byte[MACHINENAME_LEN];
-                    if (!WriteBinaryLine(fileStream, machineName, MACHINENAME_LEN)) break;
+                    if (!ReadBinaryLine(fileStream, machineName, MACHINENAME_LEN)) break;
 
                     LogInfo logInfo = new LogInfo();
                     logInfo.FileName = logFileInfo.Name;
@@ -380,32 +379,32 @@ namespace LogViewer.Log
                 while (true)
                 {
                     byte[] logSize = new byte[LOGSIZE_LEN];
-                    if (!WriteBinary(fileStream, logSize, LOGSIZE_LEN)) break;
+                    if (!ReadBinary(fileStream, logSize, LOGSIZE_LEN)) break;
                     // The size value is reversed to big-endian order but never used; records are
                     // still delimited by terminators.
                     Array.Reverse(logSize);
 
                     byte[] dateTime = new byte[DATETIME_LEN];
-                    if (!WriteBinary(fileStream, dateTime, DATETIME_LEN)) break;
+                    if (!ReadBinary(fileStream, dateTime, DATETIME_LEN)) break;
                     Array.Reverse(dateTime);
 
                     byte[] level = new byte[LEVEL_LEN];
-                    if (!WriteBinary(fileStream, level, LEVEL_LEN)) break;
+                    if (!ReadBinary(fileStream, level, LEVEL_LEN)) break;
 
                     byte[] eventType = new byte[EVENT_LEN];
-                    if (!WriteBinary(fileStream, eventType, EVENT_LEN)) break;
+                    if (!ReadBinary(fileStream, eventType, EVENT_LEN)) break;
 
                     byte[] ethernetAddress = new byte[ETHERNET_LEN];
-                    if (!WriteBinary(fileStream, ethernetAddress, ETHERNET_LEN)) break;
+                    if (!ReadBinary(fileStream, ethernetAddress, ETHERNET_LEN)) break;
 
                     byte[] hostName = new byte[HOSTNAME_LEN];
-                    if (!WriteBinaryLine(fileStream, hostName, HOSTNAME_LEN)) break;
+                    if (!ReadBinaryLine(fileStream, hostName, HOSTNAME_LEN)) break;
 
                     byte[] machineName = new byte[MACHINENAME_LEN];
-                    if (!WriteBinaryLine(fileStream, machineName, MACHINENAME_LEN)) break;
+                    if (!ReadBinaryLine(fileStream, machineName, MACHINENAME_LEN)) break;
 
                     byte[] content = new byte[CONTENT_LEN];
-                    if (!WriteBinaryLine(fileStream, content, CONTENT_LEN)) break;
+                    if (!ReadBinaryLine(fileStream, content, CONTENT_LEN)) break;
 
                     LogInfo logInfo = new LogInfo();
                     logInfo.FileName = logFileInfo.Name;
@@ -489,7 +488,7 @@ namespace LogViewer.Log
                 fileStream = new FileStream(logFileInfo.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                 byte[] magicNumber = new byte[MAGIC_NUM_LEN]; 
-                WriteBinary(fileStream, magicNumber, MAGIC_NUM_LEN);
+                ReadBinary(fileStream, magicNumber, MAGIC_NUM_LEN);
 
                 // Record parsing always starts right after the fixed 16-byte header, whatever was
                 // read before.
@@ -538,12 +537,12 @@ namespace LogViewer.Log
         /// <param name="buf"></param>
         /// <param name="length"></param>
         /// <returns>True if any data was read</returns>
-        private bool WriteBinary(FileStream stream, byte[] buf, long length)
+        private bool ReadBinary(FileStream stream, byte[] buf, long length)
         {
             // A short read is treated as success; only a read of zero bytes signals the end of the
             // stream.
-            int writeLength = stream.Read(buf, 0, (int)length);
-            if (0 == writeLength)  return false;
+            int readLength = stream.Read(buf, 0, (int)length);
+            if (0 == readLength)  return false;
 
             return true;
         }
@@ -556,20 +555,20 @@ namespace LogViewer.Log
         /// <param name="buf"></param>
         /// <param name="length"></param>
         /// <returns>False if the end of the stream was reached</returns>
-        private bool WriteBinaryLine(FileStream stream, byte[] buf, long length)
+        private bool ReadBinaryLine(FileStream stream, byte[] buf, long length)
         {
-            int writeLength = 0;
+            int readLength = 0;
 
             // The terminator byte is stored in the buffer too; a field with no terminator within
             // length bytes stops at the buffer size.
-            while (writeLength < length)
+            while (readLength < length)
             {
                 byte[] rd = new byte[1];
                 int len = stream.Read(rd, 0, 1);
                 if (0 == len) return false;
 
-                buf[writeLength] = rd[0];
-                writeLength += len;
+                buf[readLength] = rd[0];
+                readLength += len;
                 // Find terminator
                 if (rd[0] == 0) break;
             }

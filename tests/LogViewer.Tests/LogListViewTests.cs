@@ -119,14 +119,14 @@ namespace LogViewer.Tests
                 filter.ModelFilter.Add(entries, false);
                 filter.ModelFilter.FilterList.Remove("ModelB");
                 filter.LevelFilter.Warning = false;
-                view.SetColumnChekced(filter);
+                view.SetColumnChecked(filter);
                 var columns = Enumerable.Range(0, view.Columns.Count).Select(i => view.ColumnStatus.Single(s => s.ColumnIndex == i)).ToList();
                 Assert.Equal(7, columns.Count);
                 Assert.All(columns, s => Assert.Equal(State.True, s.SplitButton));
                 Assert.Equal(new[] { State.True, State.False, State.False, State.True, State.False, State.False, State.False }, columns.Select(s => s.Checked).ToArray());
 
                 filter.ClearFilter();
-                view.SetColumnChekced(filter);
+                view.SetColumnChecked(filter);
                 Assert.All(columns, s => Assert.Equal(new[] { State.True, State.False }, new[] { s.SplitButton, s.Checked }));
 
                 view.SetSortStatus(ModelColumn, SortOrder.Descending);
