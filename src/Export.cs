@@ -59,11 +59,11 @@ namespace LogViewer
                         // The header is 16 bytes: "al", six zero bytes for the Ethernet address, a
                         // 2-byte year, month, day, then a 4-byte record count. Multi-byte values
                         // are big-endian.
-                        byte[] headerPid     = { (byte)'a', (byte)'l' };                    // バイナリファイルの先頭文字
-                        byte[] headerMacAddr = new byte[6];                                 // Ethernetアドレス
+                        byte[] headerMagic   = { (byte)'a', (byte)'l' };                    // バイナリファイルの先頭文字
+                        byte[] headerMacAddr = new byte[LogFileManager.HOST_ID_LEN]; // Ethernetアドレス
 
                         // ヘッダ
-                        byte[] headerDate    = new byte[2];                                 // 日付(年)
+                        byte[] headerDate    = new byte[LogFileManager.CREATE_DATA_Y_LEN]; // 日付(年)
                         byte headerMonth     = 0;                                           // 日付(月)
                         byte headerDay       = 0;                                           // 日付(日)
                         // A date equal to the HeaderDateTime_Null resource writes year, month and
@@ -83,13 +83,13 @@ namespace LogViewer
                             headerMonth          = (byte)date.Month;
                             headerDay            = (byte)date.Day;
                         }
-                        byte[] headerCount = new byte[4];                                   // ログの数
-                        BitConverter.GetBytes((int)items.Count()).CopyTo(headerCount, 0);
+                        byte[] headerCount = new byte[LogFileManager.DATA_COUNT_LEN]; // ログの数
+                        BitConverter.GetBytes(items.Count()).CopyTo(headerCount, 0);
                         // For example, 300 entries are written 00 00 01 2C.
                         Array.Reverse( headerCount );
 
                         // ヘッダの配置
-                        bw.Write( headerPid );
+                        bw.Write( headerMagic );
                         bw.Write( headerMacAddr );
                         bw.Write( headerDate );
                         bw.Write( headerMonth );
@@ -99,12 +99,12 @@ namespace LogViewer
                         // ボディ
                         foreach( LogInfo item in items ) {
                             // byte[]を用意してBitConverterで時刻を作成 1970年基点で取得
-                            byte[] body1TimeStamp = new byte[8];
-                            // Despite the name msDiff, this holds seconds. The cast drops the
+                            byte[] body1TimeStamp = new byte[LogFileManager.DATETIME_LEN];
+                            // Whole seconds since 1970 are written: the cast drops the
                             // fraction, and times before 1970 give a negative value. One day after
                             // the base is 86400, written 00 00 00 00 00 01 51 80.
-                            TimeSpan msDiff = (TimeSpan)(item.TimeStamp - baseDate1970);
-                            BitConverter.GetBytes((Int64)msDiff.TotalSeconds).CopyTo(body1TimeStamp, 0);
+                            TimeSpan sinceEpoch = item.TimeStamp - baseDate1970;
+                            BitConverter.GetBytes((Int64)sinceEpoch.TotalSeconds).CopyTo(body1TimeStamp, 0);
                             Array.Reverse(body1TimeStamp);
 
                             // byte[]を用意してBitConverterで警告レベルを作成
@@ -114,7 +114,7 @@ namespace LogViewer
                             byte body3EventType = (byte)item.EventType;
 
                             // Ethernetアドレスを作成
-                            byte[] body4EthernetAddress = new byte[6];
+                            byte[] body4EthernetAddress = new byte[LogFileManager.ETHERNET_LEN];
                             var mac = new MacAddress();
                             mac.ConvertFromString( item.EthernetAddress );
                             mac.ConvertToByteArray( body4EthernetAddress, 0 );
@@ -154,18 +154,18 @@ namespace LogViewer
             DateTime baseDate1970 = new DateTime( 1970, 01, 01, 00, 00, 00 );
             // A trailing NUL is trimmed from strings so that a value already ending in NUL still
             // gets a single terminator.
-            char[] expKey = {'\0'};
+            char[] trimChars = {'\0'};
 
             try {
                 using( var fs = File.Create( fileName ) ) {
                     using( var bw = new BinaryWriter( fs ) ) {
                         // The header is the same 16 bytes as in Output_LogViewer, with "am" as the
                         // first two bytes. Only the records differ.
-                        byte[] headerPid     = { (byte)'a', (byte)'m' };                    // バイナリファイルの先頭文字
-                        byte[] headerMacAddr = new byte[6];                                 // Ethernetアドレス
+                        byte[] headerMagic   = { (byte)'a', (byte)'m' };                    // バイナリファイルの先頭文字
+                        byte[] headerMacAddr = new byte[LogFileManager.HOST_ID_LEN]; // Ethernetアドレス
 
                         // ヘッダ
-                        byte[] headerDate    = new byte[2];                                 // 日付(年)
+                        byte[] headerDate    = new byte[LogFileManager.CREATE_DATA_Y_LEN]; // 日付(年)
                         byte headerMonth     = 0;                                           // 日付(月)
                         byte headerDay       = 0;                                           // 日付(日)
                         if( string.Compare( fileInfo.Date, Resources.HeaderDateTime_Null ) == 0 ) {
@@ -180,12 +180,12 @@ namespace LogViewer
                             headerMonth          = (byte)date.Month;
                             headerDay            = (byte)date.Day;
                         }
-                        byte[] headerCount = new byte[4];                                   // ログの数
-                        BitConverter.GetBytes((int)items.Count()).CopyTo(headerCount, 0);
+                        byte[] headerCount = new byte[LogFileManager.DATA_COUNT_LEN]; // ログの数
+                        BitConverter.GetBytes(items.Count()).CopyTo(headerCount, 0);
                         Array.Reverse( headerCount );
 
                         // ヘッダの配置
-                        bw.Write( headerPid );
+                        bw.Write( headerMagic );
                         bw.Write( headerMacAddr );
                         bw.Write( headerDate );
                         bw.Write( headerMonth );
@@ -202,9 +202,9 @@ namespace LogViewer
                             UInt16 dataSize = 0;
 
                             // byte[]を用意してBitConverterで時刻を作成 1970年基点で取得
-                            byte[] body1TimeStamp = new byte[8];
-                            TimeSpan msDiff = (TimeSpan)(item.TimeStamp - baseDate1970);
-                            BitConverter.GetBytes((Int64)msDiff.TotalSeconds).CopyTo(body1TimeStamp, 0);
+                            byte[] body1TimeStamp = new byte[LogFileManager.DATETIME_LEN];
+                            TimeSpan sinceEpoch = item.TimeStamp - baseDate1970;
+                            BitConverter.GetBytes((Int64)sinceEpoch.TotalSeconds).CopyTo(body1TimeStamp, 0);
                             Array.Reverse(body1TimeStamp);
                             dataSize += (UInt16)body1TimeStamp.Length;
 
@@ -217,7 +217,7 @@ namespace LogViewer
                             dataSize++;
 
                             // Ethernetアドレスを作成
-                            byte[] body4EthernetAddress = new byte[6];
+                            byte[] body4EthernetAddress = new byte[LogFileManager.ETHERNET_LEN];
                             var mac = new MacAddress();
                             mac.ConvertFromString( item.EthernetAddress );
                             mac.ConvertToByteArray( body4EthernetAddress, 0 );
@@ -232,7 +232,7 @@ namespace LogViewer
                                 body5HostName = new byte[ 1 ] { 0x00 };
                             }
                             else {
-                                string hostName = item.HostName.TrimEnd(expKey);
+                                string hostName = item.HostName.TrimEnd(trimChars);
                                 body5HostName = Encoding.GetEncoding("shift_jis").GetBytes( hostName + "\0" );
                             }
                             dataSize += (UInt16)body5HostName.Length;
@@ -243,7 +243,7 @@ namespace LogViewer
                                 body6Model = new byte[ 1 ] { 0x00 };
                             }
                             else {
-                                string model = item.Model.TrimEnd(expKey);
+                                string model = item.Model.TrimEnd(trimChars);
                                 body6Model = Encoding.GetEncoding("shift_jis").GetBytes( model + "\0" );
                             }
                             dataSize += (UInt16)body6Model.Length;
@@ -251,7 +251,7 @@ namespace LogViewer
                             // ログ本文を作成（ファームウェアSyslogではない場合は作成しない・既存バイナリとの互換性有り）
                             byte[] body7Syslog;
                             if( item.EventType == EventNumber.FirmwareSyslog ) {
-                                string bodySyslog = string.Format( "<{0}>{1} {2} {3} {4}", item.Pri, item.SyslogDate.TrimEnd(expKey), item.HostName.TrimEnd(expKey), item.Tag.TrimEnd(expKey), item.Content.TrimEnd(expKey) );
+                                string bodySyslog = string.Format( "<{0}>{1} {2} {3} {4}", item.Pri, item.SyslogDate.TrimEnd(trimChars), item.HostName.TrimEnd(trimChars), item.Tag.TrimEnd(trimChars), item.Content.TrimEnd(trimChars) );
                                 // ASCII encoding turns any non-ASCII character into '?'. A Pri of
                                 // 13 gives "<13>", followed by date, host, tag and content
                                 // separated by spaces.

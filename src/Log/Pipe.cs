@@ -8,8 +8,8 @@ using System.Security.Principal;
 namespace LogViewer.Log
 {
     /// <summary>
-    /// Wraps one client pipe connection. Messages have a 12-byte header whose big-endian size field
-    /// sits at offset 8, followed by that many payload bytes.
+    /// Wraps one client pipe connection. Messages have a 12-byte header whose size field sits at
+    /// offset 8 (big-endian in replies), followed by that many payload bytes.
     /// </summary>
     public class PipeHandle
     {
@@ -55,7 +55,7 @@ namespace LogViewer.Log
                     // Close message
                     var data = new PipeRequestData(PipeDefinition.CommandId.Disconnect, null);
                     // The close command is sent as a bare 12-byte header with no payload.
-                    pipe.Write(data.GetBytes(), 0, 12);
+                    pipe.Write(data.GetBytes(), 0, PipeDefinition.HEADER_LENGTH);
                     pipe.Flush();
                 }
                 catch (Exception e)
@@ -79,7 +79,7 @@ namespace LogViewer.Log
             }
             // Sends the header plus payload; where the platform has WaitForPipeDrain (Mono has
             // not), it blocks until the service has read everything.
-            pipe.Write(request.GetBytes(), 0, 12 + (int)request.DataSize);
+            pipe.Write(request.GetBytes(), 0, PipeDefinition.HEADER_LENGTH + (int)request.DataSize);
             pipe.Flush();
             try { pipe.WaitForPipeDrain(); } catch (PlatformNotSupportedException) { }
             return true;
@@ -91,7 +91,7 @@ namespace LogViewer.Log
             {
                 return null;
             }
-            byte[] buffer = new byte[12];
+            byte[] buffer = new byte[PipeDefinition.HEADER_LENGTH];
             // Reads the 2-byte magic first so a bad stream is rejected before the size field is
             // trusted.
             pipe.Read(buffer, 0, 2);
@@ -99,7 +99,7 @@ namespace LogViewer.Log
             var magic = BitConverter.ToUInt16(buffer, 0);
             magic = (ushort)IPAddress.NetworkToHostOrder((short)magic);
 
-            if (magic != 0x4b4e)
+            if (magic != PipeDefinition.HEADER_MAGICID)
             {
                 DebugLog.Output("Wrong magic : {0:x}", magic);
                 return null;
@@ -109,9 +109,9 @@ namespace LogViewer.Log
 
             // The payload size is converted from network byte order; the result buffer holds
             // header and payload together.
-            int dataSize = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(buffer, 8));
+            int dataSize = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(buffer, PipeDefinition.HEADERINDEX_DATASIZE));
 
-            byte[] buf = new byte[12 + dataSize];
+            byte[] buf = new byte[PipeDefinition.HEADER_LENGTH + dataSize];
             Buffer.BlockCopy(buffer, 0, buf, 0, buffer.Length);
             // A large payload may arrive in pieces, so reading goes on until all of it is in.
             for (int got = 0, n; got < dataSize; got += n)
@@ -126,7 +126,6 @@ namespace LogViewer.Log
 
     class PipeCommunicator
     {
-        const string PipeName = @"garlatix\AMC Syslog Server Service";
 
         object _pipeLock;
         public event ErrorOccurredEventHandler ErrorOccurred;
@@ -137,14 +136,14 @@ namespace LogViewer.Log
         }
 
         /// <summary>
-        /// The lock serialises all requests, and each call opens a fresh connection that is closed
+        /// The lock serialises this communicator's requests, and each call opens a fresh connection that is closed
         /// again afterwards.
         /// </summary>
         public PipeResponseData PipeTransform(Func<PipeHandle, PipeResponseData> process)
         {
             lock (_pipeLock)
             {
-                using (var pipe = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut,
+                using (var pipe = new NamedPipeClientStream(".", PipeDefinition.SYSLOG_PIPENAME, PipeDirection.InOut,
                     PipeOptions.None, TokenImpersonationLevel.Impersonation))
                 {
                     PipeHandle handle = null;

@@ -73,13 +73,13 @@ namespace LogViewer.Log
             for (int index = 0; index < response.DataSize; index += 4)
             {
                 LogFileInfo info = new LogFileInfo();
-                byte[] dateString = new byte[4];
-                Array.Copy(response.Data, index, dateString, 0, 4);
+                byte[] dateBytes = new byte[4];
+                Array.Copy(response.Data, index, dateBytes, 0, 4);
                 byte[] year = new byte[2];
-                Array.Copy(dateString, 0, year, 0, 2);
+                Array.Copy(dateBytes, 0, year, 0, 2);
                 Array.Reverse(year);
-                byte month = dateString[2];
-                byte day = dateString[3];
+                byte month = dateBytes[2];
+                byte day = dateBytes[3];
                 // For year 2024, month 1, day 31 this gives "20240131", the same yyyyMMdd form
                 // used for log files.
                 info.Date = string.Format("{0:d2}{1:d2}{2:d2}", BitConverter.ToUInt16(year, 0), month, day);
@@ -119,9 +119,10 @@ namespace LogViewer.Log
 
                     byte pri = data[currentIndex];
                     syslog.Pri = pri;
-                    // The low three bits of the priority are the syslog severity; adding 128 keeps
-                    // these levels apart from the file log levels, so severity 3 becomes 131.
-                    syslog.Set_Level((byte)((pri & 0x07) + 128));
+                    // The low three bits of the priority are the syslog severity; adding
+                    // SyslogEmergency (128) keeps these levels apart from the file log levels, so
+                    // severity 3 becomes 131.
+                    syslog.Set_Level((byte)((pri & 0x07) + (int)Level.SyslogEmergency));
                     currentIndex++;
 
                     nextIndex = GetNullIndex(data, currentIndex);
@@ -219,14 +220,14 @@ namespace LogViewer.Log
             Array.Reverse(yearByte);
 
             requestData[0] = 0;
-            requestData[1] = (byte)4; // start day string length
+            requestData[1] = 4; // start day string length
             Array.Copy(yearByte, 0, requestData, 2, 2);
             requestData[4] = Convert.ToByte(month, 10);
             requestData[5] = Convert.ToByte(day, 10);
 
             // Start and end are the same day, so only that day's records are requested.
             requestData[6] = 1;
-            requestData[7] = (byte)4; // end day string length
+            requestData[7] = 4; // end day string length
             Array.Copy(yearByte, 0, requestData, 8, 2);
             requestData[10] = Convert.ToByte(month, 10);
             requestData[11] = Convert.ToByte(day, 10);
@@ -234,7 +235,7 @@ namespace LogViewer.Log
             byte[] maxItemNumByte = BitConverter.GetBytes(MAX_SELECT_RECORD);
             Array.Reverse(maxItemNumByte);
             requestData[12] = 2;
-            requestData[13] = (byte)4;
+            requestData[13] = 4;
             Array.Copy(maxItemNumByte, 0, requestData, 14, 4);
 
 
@@ -242,7 +243,7 @@ namespace LogViewer.Log
 
             Func<PipeHandle, PipeResponseData> pipeCommand = (handle) =>
             {
-                List<LogInfo> areaData;
+                List<LogInfo> page;
                 do
                 {
                     byte[] request;
@@ -260,7 +261,7 @@ namespace LogViewer.Log
                         byte[] idx = BitConverter.GetBytes(syslogDataList.Count);
                         Array.Reverse(idx);
                         request[18] = 3;
-                        request[19] = (byte)4;
+                        request[19] = 4;
                         Array.Copy(idx, 0, request, 20, 4);
                     }
 
@@ -286,17 +287,17 @@ namespace LogViewer.Log
                     }
 
                     Console.WriteLine("Response Length {0}", response.DataSize);
-                    areaData = AnalyzeSyslogData(requestLogInfo, response.Data);
-                    if (null == areaData)
+                    page = AnalyzeSyslogData(requestLogInfo, response.Data);
+                    if (null == page)
                     {
                         errorOccured = true;
                         break;
                     }
-                    Console.WriteLine("Response List {0}", areaData.Count);
-                    syslogDataList.AddRange(areaData);
+                    Console.WriteLine("Response List {0}", page.Count);
+                    syslogDataList.AddRange(page);
 
                     // request the next block while the response is full
-                } while (areaData.Count >= MAX_SELECT_RECORD);
+                } while (page.Count >= MAX_SELECT_RECORD);
 
                 return null;
             };

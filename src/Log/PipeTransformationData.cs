@@ -9,14 +9,14 @@ namespace LogViewer.Log
         /// <summary>
         /// The magic number and version are sent in network byte order.
         /// </summary>
-        public const ushort HEADER_MAGICID = (ushort)19278; // 0x4b4e
-        public const ushort HEADER_PROTOCOLVERSION = (ushort)1; // V1
+        public const ushort HEADER_MAGICID = 19278; // 0x4b4e
+        public const ushort HEADER_PROTOCOLVERSION = 1; // V1
 
         /// <summary>
         /// Both requests and responses begin with this 12-byte header, with the data size in bytes
         /// 8 to 11.
         /// </summary>
-        public const int HEADER_LENGTH = 12; // get log command size.
+        public const int HEADER_LENGTH = 12; // header size.
         public const int HEADERINDEX_MAGICID = 0;   // signature index.
         public const int HEADERINDEX_VERSION = 2;   // version index.
         public const int HEADERINDEX_COMMAND = 4;   // command index.
@@ -84,19 +84,19 @@ namespace LogViewer.Log
 
         public byte[] GetBytes()
         {
-            byte[] ret = new byte[12 + DataSize];
+            byte[] ret = new byte[PipeDefinition.HEADER_LENGTH + DataSize];
 
             Array.Clear(ret, 0, ret.Length);
 
-            Buffer.BlockCopy(BitConverter.GetBytes(MagicId), 0, ret, 0 , 2);
-            Buffer.BlockCopy(BitConverter.GetBytes(Version), 0, ret, 2 , 2);
-            ret[4] = (byte)Command;
+            Buffer.BlockCopy(BitConverter.GetBytes(MagicId), 0, ret, PipeDefinition.HEADERINDEX_MAGICID, 2);
+            Buffer.BlockCopy(BitConverter.GetBytes(Version), 0, ret, PipeDefinition.HEADERINDEX_VERSION, 2);
+            ret[PipeDefinition.HEADERINDEX_COMMAND] = (byte)Command;
             // The data size is copied in host byte order, unlike the big-endian data size the
             // response parser reads.
-            Buffer.BlockCopy(BitConverter.GetBytes(DataSize), 0, ret, 8, 4);
+            Buffer.BlockCopy(BitConverter.GetBytes(DataSize), 0, ret, PipeDefinition.HEADERINDEX_DATASIZE, 4);
             if (0 < DataSize && null != Data)
             {
-                Buffer.BlockCopy(Data, 0, ret, 12, (int)DataSize);
+                Buffer.BlockCopy(Data, 0, ret, PipeDefinition.HEADER_LENGTH, (int)DataSize);
             }
 
             return ret;
@@ -116,15 +116,15 @@ namespace LogViewer.Log
 
         public PipeResponseData(byte[] buffer)
         {
-            MagicId     = (ushort)IPAddress.NetworkToHostOrder((Int16)BitConverter.ToUInt16(buffer, 0));
-            Version     = (ushort)IPAddress.NetworkToHostOrder((Int16)BitConverter.ToUInt16(buffer, 2));
+            MagicId     = (ushort)IPAddress.NetworkToHostOrder((Int16)BitConverter.ToUInt16(buffer, PipeDefinition.HEADERINDEX_MAGICID));
+            Version     = (ushort)IPAddress.NetworkToHostOrder((Int16)BitConverter.ToUInt16(buffer, PipeDefinition.HEADERINDEX_VERSION));
             
             PipeDefinition.CommandId command;
             // Enum.TryParse on a numeric string accepts any byte value even when no named member
             // matches, so the fallback covers only non-numeric input.
             if (!Enum.TryParse<PipeDefinition.CommandId>(buffer[PipeDefinition.HEADERINDEX_COMMAND].ToString(), out command))
             {
-                command = PipeDefinition.CommandId.SetDebugMode;
+                command = PipeDefinition.CommandId.Unknown;
             }
             Command = command;
 
