@@ -171,10 +171,10 @@ namespace LogViewer
 			char[] SepChars = { ':', ' ', '-' };
 			// Only ':', ' ' and '-' are removed; other whitespace the pattern allows stays in the
 			// string and makes TryParse return false.
-			string dehexedStr = String.Join(null, MacAddrString.Split(SepChars));
+			string hexString = String.Join(null, MacAddrString.Split(SepChars));
 
 			//16進数定義で数値化
-			return UInt64.TryParse(dehexedStr,
+			return UInt64.TryParse(hexString,
 				System.Globalization.NumberStyles.HexNumber, null, out i64);
 		}
 	

@@ -26,8 +26,7 @@ namespace LogViewer {
 
             // カルチャ情報を取得
             if (string.IsNullOrEmpty(cultureName)) {
-                CultureInfo cultureInfo = CultureInfo.CurrentCulture;
-                cultureName = cultureInfo.Name;
+                cultureName = CultureInfo.CurrentCulture.Name;
             }
             
             // インストール済みフォントファミリーを取得

@@ -31,9 +31,7 @@ namespace LogViewer {
 		/// Shallow copy: a new list holding the same LogInfo objects.
 		/// </summary>
 		public List<LogInfo> Clone_LogInfoList() {
-			List<LogInfo> logList = new List<LogInfo>(this.LogInfoList);
-
-			return logList;
+			return new List<LogInfo>(this.LogInfoList);
 		}
 
 		/// <summary>
@@ -41,8 +39,7 @@ namespace LogViewer {
 		/// List constructor.
 		/// </summary>
 		public static List<LogInfo> Get_CloneLogList(List<LogInfo> logList) {
-			List<LogInfo> list = new List<LogInfo>(logList);
-			return list;
+			return new List<LogInfo>(logList);
 		}
 
 

@@ -266,13 +266,13 @@ namespace LogViewer
 			//	親ノード
 			TreeNode parent = new TreeNode();
 			parent.Text = Properties.Resources.TreeView_Date;
-			parent.ImageIndex = 0;
+			parent.ImageIndex = (int)TreeIconNum.Date;
 
 			TreeNode _date;
 			foreach (LogFileInfo item in _logFileList) {
 				_date = new TreeNode();
 				_date.Text = item.Name;
-				_date.ImageIndex = 1;
+				_date.ImageIndex = (int)TreeIconNum.Day;
 				_date.Tag = item;
 				parent.Nodes.Add(_date);
 			}
@@ -287,13 +287,13 @@ namespace LogViewer
 			//	親ノード
 			TreeNode parent = new TreeNode();
 			parent.Text = Properties.Resources.TreeView_File;
-			parent.ImageIndex = 2;
+			parent.ImageIndex = (int)TreeIconNum.Files;
 
 			TreeNode _file;
 			foreach (LogFileInfo item in _historyFileList) {
 				_file = new TreeNode();
 				_file.Text = item.Name;
-				_file.ImageIndex = 3;
+				_file.ImageIndex = (int)TreeIconNum.File;
 				_file.Tag = item;
 				_file.ToolTipText = item.FilePath;
 				parent.Nodes.Add(_file);
@@ -459,8 +459,7 @@ namespace LogViewer
 			if (info.HasSyslog) {
 										// System-log entries come first and file entries are
 										// appended after them. Both feed one list.
-										List<LogInfo> tmplist = new List<LogInfo>();
-										tmplist = _pipeClient.GetDataOfDate(info);
+										List<LogInfo> tmplist = _pipeClient.GetDataOfDate(info);
 										if (tmplist != null) {
 											logList.AddRange(tmplist);
 										}
@@ -840,7 +839,7 @@ namespace LogViewer
 				fileName = sfd.FileName;
 			}
 			finally {
-				if (sfd != null)	((System.IDisposable)sfd).Dispose();
+				if (sfd != null)	sfd.Dispose();
 			}
 
 			if (diares == DialogResult.OK) {
@@ -888,7 +887,7 @@ namespace LogViewer
 				fileName = sfd.FileName;
 			}
 			finally {
-				if (sfd != null) ((System.IDisposable)sfd).Dispose();
+				if (sfd != null) sfd.Dispose();
 			}
 
 			if (diares == DialogResult.OK) {

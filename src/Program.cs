@@ -323,8 +323,7 @@ namespace LogViewer
 		/// <returns>プロダクトID</returns>
 		static int Check_ProductId(string arg)
 		{
-			string id = arg.Remove(0, 2);
-			return int.Parse(id);
+			return int.Parse(arg.Remove(0, 2));
 		}
 		/// <summary>
 		/// ログフォルダの存在チェック

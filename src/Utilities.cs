@@ -112,8 +112,7 @@ namespace LogViewer
 			string rootPath = Path.GetPathRoot(Application.ExecutablePath);
 			// If filePath is already rooted, Path.Combine drops the executable's root, e.g. root
 			// "C:\" with "Logs" and "a.log" gives "C:\Logs\a.log".
-			string target = Path.Combine(rootPath, filePath, fileName);
-			return target;
+			return Path.Combine(rootPath, filePath, fileName);
 
 		}
 

@@ -147,8 +147,7 @@ namespace LogViewer
                 return str;
             }
 
-            ColumnHeader col = this.Columns[index];
-            Int32 colWidth = col.Width;
+            Int32 colWidth = this.Columns[index].Width;
 
             // The icon column loses the icon's width, so text is measured against the space left
             // beside it. Without an image list there is no icon, and the font gives the height.

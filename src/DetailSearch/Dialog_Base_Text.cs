@@ -21,8 +21,7 @@ namespace LogViewer.DetailSearch {
 
     #region Event
     private void Button_Add_Click(object sender, EventArgs e) {
-      var text = TB_NewItem.Text;
-      Add_FilterItem(text);
+      Add_FilterItem(TB_NewItem.Text);
       TB_NewItem.Text = "";
     }
 

@@ -144,15 +144,15 @@ namespace LogViewer.Filter
                         minTime = item.TimeStamp;
                     }
                 }
-                Numeric_StartH.Value = (decimal)minTime.Hour;
-                Numeric_StartM.Value = (decimal)minTime.Minute;
-                Numeric_StartS.Value = (decimal)minTime.Second;
+                Numeric_StartH.Value = minTime.Hour;
+                Numeric_StartM.Value = minTime.Minute;
+                Numeric_StartS.Value = minTime.Second;
             }
             else
             {
-                Numeric_StartH.Value = (decimal)_filter.StartTime.Hour;
-                Numeric_StartM.Value = (decimal)_filter.StartTime.Minute;
-                Numeric_StartS.Value = (decimal)_filter.StartTime.Second;
+                Numeric_StartH.Value = _filter.StartTime.Hour;
+                Numeric_StartM.Value = _filter.StartTime.Minute;
+                Numeric_StartS.Value = _filter.StartTime.Second;
             }
 
             if (_filter.EndTime == defaultTime && !_filter.EnableEndTime)
@@ -165,15 +165,15 @@ namespace LogViewer.Filter
                         maxTime = item.TimeStamp;
                     }
                 }
-                Numeric_EndH.Value = (decimal)maxTime.Hour;
-                Numeric_EndM.Value = (decimal)maxTime.Minute;
-                Numeric_EndS.Value = (decimal)maxTime.Second;
+                Numeric_EndH.Value = maxTime.Hour;
+                Numeric_EndM.Value = maxTime.Minute;
+                Numeric_EndS.Value = maxTime.Second;
             }
             else
             {
-                Numeric_EndH.Value = (decimal)_filter.EndTime.Hour;
-                Numeric_EndM.Value = (decimal)_filter.EndTime.Minute;
-                Numeric_EndS.Value = (decimal)_filter.EndTime.Second;
+                Numeric_EndH.Value = _filter.EndTime.Hour;
+                Numeric_EndM.Value = _filter.EndTime.Minute;
+                Numeric_EndS.Value = _filter.EndTime.Second;
             }
         }
 

@@ -112,7 +112,7 @@ namespace LogViewer.FormItems
         /// </summary>
         protected virtual List<LogListColumns> CreateColumnList()
         {
-            List<LogListColumns> columns = new List<LogListColumns>()
+            return new List<LogListColumns>()
             {
                 LogListColumns.Level,
                 LogListColumns.Timestamp,
@@ -122,7 +122,6 @@ namespace LogViewer.FormItems
                 LogListColumns.Hostname,
                 LogListColumns.Message,
             };
-            return columns;
 
         }
 
@@ -138,7 +137,7 @@ namespace LogViewer.FormItems
             item.Tag = info;
             for (int i = 0; i < this.Columns.Count; i++)
             {
-                LogListColumns columns = (LogListColumns)this.Columns[i].Tag;
+                LogListColumns column = (LogListColumns)this.Columns[i].Tag;
                 string text = null;
                 // An entry with event type NONE, such as the placeholder added by CreateDummyItem,
                 // shows as a row of empty cells.
@@ -148,7 +147,7 @@ namespace LogViewer.FormItems
                 }
                 else
                 {
-                    switch (columns)
+                    switch (column)
                     {
                         case LogListColumns.FileName:
                             text = info.FileName;
@@ -191,14 +190,14 @@ namespace LogViewer.FormItems
         {
             var columnList = CreateColumnList();
 
-            foreach (var columns in columnList)
+            foreach (var column in columnList)
             {
                 // Index of the header about to be added, so it matches the position passed to
                 // SetHeaderDropdown.
                 int idx = this.Columns.Count;
                 var header = new ColumnHeader();
-                header.Tag = columns;
-                switch (columns)
+                header.Tag = column;
+                switch (column)
                 {
                     case LogListColumns.FileName:
                         header.Text = Properties.Resources.Column_FileName;
@@ -246,8 +245,8 @@ namespace LogViewer.FormItems
             for (int i = 0; i < this.Columns.Count; i++)
             {
                 var header = this.Columns[i];
-                var columns = (LogListColumns)header.Tag;
-                switch (columns)
+                var column = (LogListColumns)header.Tag;
+                switch (column)
                 {
                     case LogListColumns.FileName:
                         widthSet.ColumnWidth_Path = header.Width;
@@ -292,9 +291,9 @@ namespace LogViewer.FormItems
             for (int i = 0; i < this.Columns.Count; i++)
             {
                 var header = this.Columns[i];
-                var columns = (LogListColumns)header.Tag;
+                var column = (LogListColumns)header.Tag;
 
-                switch (columns)
+                switch (column)
                 {
                     case LogListColumns.FileName:
                         header.Width = (widthSet.ColumnWidth_Path >= 0) ? widthSet.ColumnWidth_Path : (int)(viewWidth * 0.11);
@@ -334,8 +333,8 @@ namespace LogViewer.FormItems
             for (int i = 0; i < this.Columns.Count; i++)
             {
                 var header = this.Columns[i];
-                LogListColumns columns = (LogListColumns)header.Tag;
-                switch (columns)
+                LogListColumns column = (LogListColumns)header.Tag;
+                switch (column)
                 {
                     case LogListColumns.FileName:
                         SetCheckStatus(i, filter.FileNameFilter.Filtering);
@@ -423,10 +422,10 @@ namespace LogViewer.FormItems
 
             // The column's enum comes from its Tag, because the Grep subclass shifts every
             // position by one.
-            var columns = (LogListColumns)(this.Columns[_sortIndex].Tag);
+            var column = (LogListColumns)(this.Columns[_sortIndex].Tag);
 
             IOrderedEnumerable<LogInfo> orderedList = null;
-            switch (columns)
+            switch (column)
             {
                 case LogListColumns.FileName:
                     orderedList = _logList.OrderBy(_sortOrder, logInfo => logInfo.FileName);
@@ -479,8 +478,7 @@ namespace LogViewer.FormItems
         /// </summary>
         public void CreateDummyItem()
         {
-            LogInfo dummy = new LogInfo();
-            _displayList.Add(dummy);
+            _displayList.Add(new LogInfo());
             this.VirtualListSize = _displayList.Count;
             this.Refresh();
         }
@@ -549,7 +547,7 @@ namespace LogViewer.FormItems
 
         protected override List<LogListColumns> CreateColumnList()
         {
-            List<LogListColumns> columns = new List<LogListColumns>()
+            return new List<LogListColumns>()
             {
                 LogListColumns.FileName,
                 LogListColumns.Level,
@@ -560,7 +558,6 @@ namespace LogViewer.FormItems
                 LogListColumns.Hostname,
                 LogListColumns.Message,
             };
-            return columns;
         }
     }
 

@@ -69,13 +69,12 @@ namespace LogViewer.Log
                 {
                     infoList.AddRange(analyzeList);
                 }
-                var fileList = new List<LogInfo>();
                 PipeClient pipeClient = new PipeClient();
                 // Only a log whose date the syslog service holds is asked for, as the main view does.
-                fileList = file.HasSyslog ? pipeClient.GetDataOfDate(file) : null;
-                if (fileList != null)
+                List<LogInfo> syslogList = file.HasSyslog ? pipeClient.GetDataOfDate(file) : null;
+                if (syslogList != null)
                 {
-                    infoList.AddRange(fileList);
+                    infoList.AddRange(syslogList);
                 }
                 filteredList = InnerFilter.Filtering_Log_ToDetailSearch(infoList);
                 totalCount += filteredList.Count;

@@ -506,8 +506,7 @@ namespace LogViewer.Log
                 }
                 else
                 {
-                    Exception ex = new Exception("Analyze : Unsupported log file");
-                    throw ex;
+                    throw new Exception("Analyze : Unsupported log file");
                 }
             }
             catch (Exception ex)
