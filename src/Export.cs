@@ -154,7 +154,7 @@ namespace LogViewer
             DateTime baseDate1970 = new DateTime( 1970, 01, 01, 00, 00, 00 );
             // A trailing NUL is trimmed from strings so that a value already ending in NUL still
             // gets a single terminator.
-            char[] trimChars = {'\0'};
+            char[] charsToTrim = {'\0'};
 
             try {
                 using( var fs = File.Create( fileName ) ) {
@@ -232,7 +232,7 @@ namespace LogViewer
                                 body5HostName = new byte[ 1 ] { 0x00 };
                             }
                             else {
-                                string hostName = item.HostName.TrimEnd(trimChars);
+                                string hostName = item.HostName.TrimEnd(charsToTrim);
                                 body5HostName = Encoding.GetEncoding("shift_jis").GetBytes( hostName + "\0" );
                             }
                             dataSize += (UInt16)body5HostName.Length;
@@ -243,7 +243,7 @@ namespace LogViewer
                                 body6Model = new byte[ 1 ] { 0x00 };
                             }
                             else {
-                                string model = item.Model.TrimEnd(trimChars);
+                                string model = item.Model.TrimEnd(charsToTrim);
                                 body6Model = Encoding.GetEncoding("shift_jis").GetBytes( model + "\0" );
                             }
                             dataSize += (UInt16)body6Model.Length;
@@ -251,7 +251,7 @@ namespace LogViewer
                             // ログ本文を作成（ファームウェアSyslogではない場合は作成しない・既存バイナリとの互換性有り）
                             byte[] body7Syslog;
                             if( item.EventType == EventNumber.FirmwareSyslog ) {
-                                string bodySyslog = string.Format( "<{0}>{1} {2} {3} {4}", item.Pri, item.SyslogDate.TrimEnd(trimChars), item.HostName.TrimEnd(trimChars), item.Tag.TrimEnd(trimChars), item.Content.TrimEnd(trimChars) );
+                                string bodySyslog = string.Format( "<{0}>{1} {2} {3} {4}", item.Pri, item.SyslogDate.TrimEnd(charsToTrim), item.HostName.TrimEnd(charsToTrim), item.Tag.TrimEnd(charsToTrim), item.Content.TrimEnd(charsToTrim) );
                                 // ASCII encoding turns any non-ASCII character into '?'. A Pri of
                                 // 13 gives "<13>", followed by date, host, tag and content
                                 // separated by spaces.

@@ -376,8 +376,7 @@ namespace LogViewer.DetailSearch
             if (dummy_flag)
             {
                 // The dummy item is removed only after both the X position and the height have
-                // been read from TopItem.Bounds. Moving this earlier would bring back the null
-                // TopItem.
+                // been read from TopItem.Bounds; removed earlier, it would leave TopItem null.
                 _ListView.DeleteDummyItem();
             }
 

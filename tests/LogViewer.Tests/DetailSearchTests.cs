@@ -33,7 +33,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job10_DetailSearch_FindsExactlyTheMatchingEntriesOfAllChosenLogs()
+        public void DetailSearch_FindsExactlyTheMatchingEntriesOfAllChosenLogs()
         {
             using (var logs = new TestLogs())
             {
@@ -61,7 +61,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job10_ResultWindow_ShowsAllMatchesAndItsFileNamePopupStartsWithEveryFileTicked()
+        public void ResultWindow_ShowsAllMatchesAndItsFileNamePopupStartsWithEveryFileTicked()
         {
             using (var logs = new TestLogs())
             using (var window = new Dialog_DetailSerach_Result())
@@ -81,7 +81,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job10_SavedSearchResult_IsWrittenWithTheNoDateHeader()
+        public void SavedSearchResult_IsWrittenWithTheNoDateHeader()
         {
             using (var logs = new TestLogs())
             {
@@ -104,7 +104,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job10_EventTypeCondition_CanLeaveOutGetSyslogEmailAlertAndUnknownEvents()
+        public void EventTypeCondition_CanLeaveOutGetSyslogEmailAlertAndUnknownEvents()
         {
             var conditions = new FilterManager();
             using (var dialog = new Dialog_Search_Eventtype(conditions.EventTypeFilter))

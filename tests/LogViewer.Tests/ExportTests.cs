@@ -13,7 +13,7 @@ namespace LogViewer.Tests
     public class ExportTests
     {
         [Fact]
-        public void Job3And7_ExportedShownEntriesOpenAgainInTheSameOrder()
+        public void ExportedShownEntriesOpenAgainInTheSameOrder()
         {
             using (var logs = new TestLogs())
             using (var view = new LogListView { Width = 800 })
@@ -51,7 +51,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job8_Csv_HasTheHeaderThenOneLinePerShownEntryInOrder()
+        public void Csv_HasTheHeaderThenOneLinePerShownEntryInOrder()
         {
             using (var logs = new TestLogs())
             using (var view = new LogListView { Width = 800 })

@@ -39,7 +39,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_LevelPopup_ErrorItemAlsoCoversSyslogError()
+        public void LevelPopup_ErrorItemAlsoCoversSyslogError()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -49,7 +49,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_EventTypePopup()
+        public void EventTypePopup()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -59,7 +59,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_ModelPopup()
+        public void ModelPopup()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -70,7 +70,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_ModelPopup_KeepsTheStateOfModelsTheEntriesNoLongerHold()
+        public void ModelPopup_KeepsTheStateOfModelsTheEntriesNoLongerHold()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -81,7 +81,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_EthernetAddressPopup()
+        public void EthernetAddressPopup()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -92,7 +92,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_HostNamePopup()
+        public void HostNamePopup()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -103,7 +103,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_MessagePopup()
+        public void MessagePopup()
         {
             var entries = Entries();
             var filter = new FilterManager();
@@ -113,7 +113,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_FileNamePopup()
+        public void FileNamePopup()
         {
             using (var logs = new TestLogs())
             {
@@ -137,7 +137,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job6_PopupLosingFocus_CancelsUnlessOkWasChosen()
+        public void PopupLosingFocus_CancelsUnlessOkWasChosen()
         {
             using (var clickedElsewhere = new Popup())
             using (var closingAfterOk = new Popup())

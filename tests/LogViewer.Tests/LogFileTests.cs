@@ -17,7 +17,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job1_StartOnFolder_ListsValidDatedLogsNewestFirstAndReadsTheFirst()
+        public void StartOnFolder_ListsValidDatedLogsNewestFirstAndReadsTheFirst()
         {
             using (var logs = new TestLogs())
             {
@@ -105,7 +105,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job9_Refresh_ListsAddedDatedFilesAndDropsRemovedOnes()
+        public void Refresh_ListsAddedDatedFilesAndDropsRemovedOnes()
         {
             using (var logs = new TestLogs())
             {

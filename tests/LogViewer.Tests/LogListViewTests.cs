@@ -20,7 +20,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job5_HeaderClickSortsAgainReversesAndASavedSortIsRestored()
+        public void HeaderClickSortsAgainReversesAndASavedSortIsRestored()
         {
             using (var view = new ClickableView { Width = 800 })
             {

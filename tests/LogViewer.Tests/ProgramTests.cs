@@ -31,7 +31,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job13_Language_SetsAKnownCultureAndIgnoresAnUnknownOne()
+        public void Language_SetsAKnownCultureAndIgnoresAnUnknownOne()
         {
             string filePath = "";
             try
@@ -49,7 +49,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job15_DebugSwitch_TurnsOnTheRequestedOutput()
+        public void DebugSwitch_TurnsOnTheRequestedOutput()
         {
             string filePath = "";
             try
@@ -69,7 +69,7 @@ namespace LogViewer.Tests
     public class VersionInfoTests
     {
         [Fact]
-        public void Job11_About_ShowsTheApplicationNameAndVersion()
+        public void About_ShowsTheApplicationNameAndVersion()
         {
             using (var dialog = new Dialog_VersionInfo())
             {

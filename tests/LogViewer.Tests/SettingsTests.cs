@@ -52,7 +52,7 @@ namespace LogViewer.Tests
         static LogFileInfo File(string name) { return new LogFileInfo { FilePath = "/logs/" + name + ".aml", Name = name, Date = "20240131" }; }
 
         [Fact]
-        public void Job4_History_KeepsFiveNewestFirstAndSurvivesARestart()
+        public void History_KeepsFiveNewestFirstAndSurvivesARestart()
         {
             using (new RegistryGuard())
             {
@@ -74,7 +74,7 @@ namespace LogViewer.Tests
         }
 
         [Fact]
-        public void Job12_WindowSettings_SurviveARestartAndBadDataGivesDefaults()
+        public void WindowSettings_SurviveARestartAndBadDataGivesDefaults()
         {
             using (new RegistryGuard())
             {
