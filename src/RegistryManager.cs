@@ -118,7 +118,7 @@ namespace LogViewer
 		}
 
 		/// <summary>ウィンドウ設定値の読み込み</summary>
-		/// <returns>アプリケーション設定値</returns>
+		/// <returns>ウィンドウ設定値</returns>
 		public static WindowSettings Load_WindowSettings()
 		{
 			MemoryStream ms = null;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime;
 using System.Runtime.InteropServices;
 
 namespace LogViewer

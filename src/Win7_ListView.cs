@@ -41,7 +41,7 @@ namespace LogViewer
 
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
-            // Column headers keep the system's own drawing.
+            // SpritButtonListView draws the header itself and clears DrawDefault again.
             e.DrawDefault = true;
 
             base.OnDrawColumnHeader(e);

@@ -578,7 +578,7 @@ namespace LogViewer.DetailSearch
         }
 
         /// <summary>
-        /// 日格納機器クローズ時イベント
+        /// 機器名クローズ時イベント
         /// </summary>
         /// <param name="sender">送信者</param>
         /// <param name="e">イベント引数</param>

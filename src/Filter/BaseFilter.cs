@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System;
-using System.Drawing.Drawing2D;
 #endregion
 
 namespace LogViewer.Filter

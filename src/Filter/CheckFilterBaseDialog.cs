@@ -92,7 +92,7 @@ namespace LogViewer.Filter
 
             itemCount = CheckedList.Items.Count;
             isCheckedCount = CheckedList.CheckedItems.Count;
-            // An empty list also lands here, leaving OK disabled.
+            // An empty list also lands here.
             if (isCheckedCount == 0)
             {
                 CB_SelectAll.CheckState = CheckState.Unchecked;

@@ -95,7 +95,7 @@ namespace LogViewer.Filter
             }
         }
 
-        // ダイアログ内の状態から、チェックボックスの状態を設定する.
+        // ダイアログ内の状態を、フィルタに設定する.
         public virtual void Set_FilterStatus()
         {
             // Does nothing by default; subclasses override it.

@@ -76,9 +76,9 @@ namespace LogViewer.Filter {
         }
 
         /// <summary>
-        /// フィルタと日付をマッチFさせる
+        /// フィルタと時刻をマッチさせる
         /// </summary>
-        /// <returns>マッチはTure / リジェクトはFalse</returns>
+        /// <returns>マッチはTrue / リジェクトはFalse</returns>
 
         public bool IsMatch_Time(DateTime time) {
 

@@ -35,7 +35,7 @@ namespace LogViewer.FormItems {
 
 		protected override void OnBeforeCollapse(TreeViewCancelEventArgs e) {
 			// Every collapse is cancelled, so groups always stay expanded.
-			e.Cancel = true;	// 展開動作のキャンセル設定
+			e.Cancel = true;	// 折りたたみ動作のキャンセル設定
 
 			base.OnBeforeCollapse(e);
 		}

@@ -49,7 +49,7 @@ namespace LogViewer.Log
         /// <summary>
         /// Gathers entries per file from the parsed log and from the service. totalCount counts
         /// every entry that passes the filter. Once the list first grows past maxCount it is cut to
-        /// the newest maxCount, and later files are skipped.
+        /// the newest maxCount, and the entries of later files are only counted.
         /// </summary>
         public void Set_LogInfo(int maxCount, ref int totalCount, ref int foundCount)
         {

@@ -380,7 +380,7 @@ namespace LogViewer.Log
                 {
                     byte[] logSize = new byte[LOGSIZE_LEN];
                     if (!ReadBinary(fileStream, logSize, LOGSIZE_LEN)) break;
-                    // The size value is reversed to big-endian order but never used; records are
+                    // The size value is reversed from big-endian order but never used; records are
                     // still delimited by terminators.
                     Array.Reverse(logSize);
 

@@ -1,7 +1,4 @@
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Forms;
-using System.Xml.Schema; 
-namespace LogViewer.Log 
+namespace LogViewer.Log
 {
 	public delegate void ErrorOccurredEventHandler();
 
