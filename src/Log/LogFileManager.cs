@@ -281,11 +281,11 @@ namespace LogViewer.Log
         /// </summary>
         /// <param name="fileStream"></param>
         /// <param name="infoList"></param>
-        private void Analyze_AmelData(LogFileInfo logFileInfo, FileStream fileStream, List<LogInfo> infoList)
+        private void Analyze_AmlData(LogFileInfo logFileInfo, FileStream fileStream, List<LogInfo> infoList)
         {
             // Host and model names in the record are decoded as Shift_JIS; the syslog content in
             // the extended format is decoded as ASCII instead.
-            var encoding = Encoding.GetEncoding(Encoding.GetEncoding("Shift_JIS").CodePage);
+            var encoding = Encoding.GetEncoding("Shift_JIS");
 
             try
             {
@@ -370,9 +370,9 @@ namespace LogViewer.Log
         /// Reads the extended record format, which adds a leading size field and a zero-terminated
         /// content field to each record.
         /// </summary>
-        private void Analyze_AmelxData(LogFileInfo logFileInfo, FileStream fileStream, List<LogInfo> infoList)
+        private void Analyze_AmlxData(LogFileInfo logFileInfo, FileStream fileStream, List<LogInfo> infoList)
         {
-            var encoding = Encoding.GetEncoding(Encoding.GetEncoding("Shift_JIS").CodePage);
+            var encoding = Encoding.GetEncoding("Shift_JIS");
 
             try
             {
@@ -498,11 +498,11 @@ namespace LogViewer.Log
                 // second format is accepted only when Program.IsEmodel is set.
                 if ('a' == magicNumber[0] && 'l' == magicNumber[1])
                 {
-                    Analyze_AmelData(logFileInfo, fileStream, infoList);
+                    Analyze_AmlData(logFileInfo, fileStream, infoList);
                 }
                 else if (true == Program.IsEmodel && 'a' == magicNumber[0] && 'm' == magicNumber[1])
                 {
-                    Analyze_AmelxData(logFileInfo, fileStream, infoList);
+                    Analyze_AmlxData(logFileInfo, fileStream, infoList);
                 }
                 else
                 {
