@@ -136,8 +136,8 @@ namespace LogViewer.Log
         }
 
         /// <summary>
-        /// The lock serialises this communicator's requests, and each call opens a fresh connection that is closed
-        /// again afterwards.
+        /// The lock serialises this communicator's requests, and each call opens a fresh connection
+        /// that is closed again afterwards.
         /// </summary>
         public PipeResponseData PipeTransform(Func<PipeHandle, PipeResponseData> process)
         {
